@@ -1,0 +1,88 @@
+#pragma warning disable 1591
+
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class TurtleManager : MonoBehaviour
+{
+	private Vector3 startPos;
+
+	private ExplosionManager expMgr;
+
+	private float life;
+
+	private float lifeMax;
+
+	private bool init;
+
+	private int cCount;
+
+	private float force;
+
+	private float dirRnd;
+
+	private int ri;
+
+	public TurtleManager()
+	{
+		init = false;
+	}
+
+	public virtual void Init(ExplosionManager _expMgr, int _childCount, float _life, Vector3 _dir, float _dirRnd, float _force, int _ri)
+	{
+		cCount = ((_childCount <= 1) ? 0 : _childCount);
+		expMgr = _expMgr;
+		life = _life;
+		lifeMax = _life;
+		force = _force;
+		dirRnd = _dirRnd;
+		startPos = transform.position;
+		ri = _ri;
+		transform.forward = _dir;
+		transform.Rotate(0f, 0f, Random.value * 360f, Space.Self);
+		transform.Rotate(Random.value * _dirRnd, 0f, 0f, Space.Self);
+		rigidbody.AddRelativeForce(0f, 0f, _force, ForceMode.Impulse);
+		init = true;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		rigidbody.AddForce(expMgr.turtleGravity);
+	}
+
+	public virtual void Update()
+	{
+		TurtleManager turtleManager = this;
+		if (init)
+		{
+			life -= Time.deltaTime;
+			if (!(life > 0f))
+			{
+				turtleManager.KillMe();
+			}
+			float num = ((cCount <= 0) ? (life / lifeMax) : 1f);
+			expMgr.Burst(transform.position, 2, Mathf.Clamp01(num));
+		}
+	}
+
+	public virtual void KillMe()
+	{
+		if (ri < expMgr.maxRecursions)
+		{
+			for (int i = 0; i < cCount; i++)
+			{
+				float num = (expMgr.turtleLife + Random.Range(expMgr.turtleLifeRndPct * -1f, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
+				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(cCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(ri + 1), num);
+			}
+		}
+		Destroy(gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}
