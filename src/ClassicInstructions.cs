@@ -34,6 +34,7 @@ public class ClassicInstructions : UnityEngine.MonoBehaviour
 		skinPlaceholder = UnityEngine.Object.FindObjectOfType(typeof(SkinPlaceHolder));
 		theSkin = ((UnityEngine.GUISkin)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetProperty(skinPlaceholder, "theSkin"), typeof(UnityEngine.GUISkin))));
 		UnityRuntimeServices.Invoke(skinPlaceholder, "playWhoosh", new object[]{}, typeof(UnityEngine.MonoBehaviour));
+		logoDisplay = UnityEngine.Object.FindObjectOfType(typeof(LogoDisplay));
 	}
 
 	public virtual void SlideIn()
@@ -59,10 +60,8 @@ public class ClassicInstructions : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			// BringBackLogo and the logo set above both go through logoDisplay, and nothing shown
-			// ever assigns it.
 			UnityRuntimeServices.Invoke(logoDisplay, "BringBackLogo", new object[]{}, typeof(UnityEngine.MonoBehaviour));
-			UnityEngine.Object.Destroy(GetComponent(typeof(HunsInstructions)));
+			UnityEngine.Object.Destroy(GetComponent(typeof(ClassicInstructions)));
 		}
 	}
 

@@ -1,0 +1,16 @@
+// Stand-in for UnityEngine.RaycastHit: where a ray met a collider.
+namespace UnityEngine
+{
+	public struct RaycastHit
+	{
+		public Vector3 point;
+
+		public float distance;
+
+		public Collider collider;
+
+		public Transform transform { get { return collider ? collider.transform : null; } }
+
+		public Rigidbody rigidbody { get { return collider ? collider.body : null; } }
+	}
+}
