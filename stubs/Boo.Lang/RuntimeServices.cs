@@ -12,17 +12,21 @@ namespace Boo.Lang.Runtime
 		{
 			MemberInfo member = FindMember(target, name);
 			object instance = target is Type ? null : target;
-			return member is PropertyInfo property ? property.GetValue(instance) : ((FieldInfo)member).GetValue(instance);
+			if (member is FieldInfo field)
+				return field.GetValue(instance);
+			return ((PropertyInfo)member).GetGetMethod().Invoke(instance, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 
 		public static void SetProperty(object target, string name, object value)
 		{
 			MemberInfo member = FindMember(target, name);
 			object instance = target is Type ? null : target;
-			if (member is PropertyInfo property)
-				property.SetValue(instance, Coerce(value, property.PropertyType));
+			if (member is FieldInfo field)
+				field.SetValue(instance, Coerce(value, field.FieldType));
+			else if (((PropertyInfo)member).GetSetMethod() is MethodInfo setter)
+				setter.Invoke(instance, BindingFlags.DoNotWrapExceptions, null, new[] { Coerce(value, ((PropertyInfo)member).PropertyType) }, null);
 			else
-				((FieldInfo)member).SetValue(instance, Coerce(value, ((FieldInfo)member).FieldType));
+				throw new MissingMemberException(member.DeclaringType.FullName, name + " (read-only)");
 		}
 
 		// A Type target reaches that type's statics; any other target its own public members, statics included.

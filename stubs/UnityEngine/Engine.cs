@@ -39,6 +39,10 @@ namespace UnityEngine
 
 		public static bool quit;
 
+		static bool quitting;
+
+		static bool inFrame;
+
 		public static int frameCount;
 
 		static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
@@ -70,7 +74,7 @@ namespace UnityEngine
 			unawakened = null;
 			time = 0;
 			frameCount = 0;
-			quit = false;
+			quit = quitting = false;
 			Time.timeScale = 1f;
 			Screen.width = 800;
 			Screen.height = 600;
@@ -317,6 +321,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frameCount++;
+			inFrame = true;
 			Input.NextFrame();
 			foreach (GameObject go in SceneObjects.ToArray())
 				foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToArray())
@@ -345,6 +350,9 @@ namespace UnityEngine
 				pendingLevel = null;
 				LoadNow(level);
 			}
+			inFrame = false;
+			if (quitting && !quit)
+				Quit();
 			time += Time.deltaTime;
 		}
 
@@ -435,6 +443,7 @@ namespace UnityEngine
 				return;
 			}
 			Log("LoadLevel " + scenes[index].name);
+			screen.Clear();
 			foreach (GameObject go in objects.Where(go => !go.keep && go.transform.parent == null).ToList())
 				Kill(go);
 			objects.RemoveAll(go => go.destroyed);
@@ -503,10 +512,14 @@ namespace UnityEngine
 			return value;
 		}
 
-		/// <summary>Calls OnApplicationQuit on every component and ends the run.</summary>
+		/// <summary>At the end of the frame (or now, between frames): calls OnApplicationQuit on every component and ends the run.</summary>
 		internal static void Quit()
 		{
-			Log("Application.Quit");
+			if (!quitting)
+				Log("Application.Quit");
+			quitting = true;
+			if (inFrame)
+				return;
 			CallAll("OnApplicationQuit");
 			quit = true;
 		}

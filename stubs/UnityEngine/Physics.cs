@@ -66,6 +66,9 @@ namespace UnityEngine
 					Rigidbody rb = b.body;
 					if (ra != null && ra == rb || !Overlap(a, b))
 						continue;
+					// A character controller meets solid colliders through Move alone.
+					if (ra == null && rb == null && !a.isTrigger && !b.isTrigger)
+						continue;
 					now.Add((a, b));
 					if (!touching.Contains((a, b)))
 						started.Add((a, b));
