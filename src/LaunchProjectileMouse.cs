@@ -34,6 +34,35 @@ public class LaunchProjectileMouse : MonoBehaviour
         oldWaitTime = waitTime;
     }
 
+    public void FixedUpdate()
+    {
+        CheckEffectTime();
+        // Fast rockets reload in half the time.
+        waitTime = fastProjectile ? oldWaitTime / 2 : oldWaitTime;
+        bool gameOver = ((ClassicCounter)classicCounter).gameOver || counter.gameOver;
+
+        if (Input.GetMouseButtonDown(0) && !gameOver && !Manager.gamePaused && (Time.time - m_TimeStamp) >= waitTime)
+        {
+            m_TimeStamp = Time.time;
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit = new RaycastHit();
+            Vector3 targetPoint = ray.GetPoint(100);
+            if (Physics.Raycast(ray, out hit))
+                targetPoint = hit.point;
+            var targetDir = (targetPoint - transform.position).normalized;
+
+            // Triple rockets start side by side, the outer two turned 10 degrees outward.
+            int spread = useTrippleProjectile ? 1 : 0;
+            for (int i = -spread; i <= spread; i++)
+            {
+                var dir = Quaternion.AngleAxis(i * 10, Vector3.up) * targetDir;
+                GameObject rocket = Instantiate(projectile, transform.TransformPoint(new Vector3(i, 0, 0)), Quaternion.FromToRotation(Vector3.forward, dir)) as GameObject;
+                rocket.rigidbody.velocity = dir * speed;
+                Destroy(rocket, autoDestroySeconds);
+            }
+        }
+    }
+
     public void OnGUI()
     {
         var fakeCheats = counter.fakeCheats;

@@ -39,7 +39,7 @@ public class MenuTests
 
 		// Coming back to the Menus scene, the language is kept and the main menu comes up at once.
 		Engine.LoadNow("Menus");
-		Engine.Frame();
+		Engine.Run(0.04f);
 		Assert.Equal("MainMenu", Panels());
 		Assert.True(Play.Shows("Cambiar Idioma"));
 	}
@@ -78,7 +78,7 @@ public class MenuTests
 		Assert.Equal("Game Scene", Engine.CurrentScene);
 
 		Engine.LoadNow("Menus");
-		Engine.Frame();
+		Engine.Run(0.04f);
 		Play.Click("Play!", 1.5f);
 		Play.Click("Open Fire Classic", 1.5f);
 		Play.Click("Play!", 0f);

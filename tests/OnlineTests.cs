@@ -155,6 +155,7 @@ public class OnlineTests : IDisposable
 		string prefs = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid() + ".prefs");
 		try
 		{
+			// Two runs on one PlayerPrefs file, the second with another seed, so a new ID would differ.
 			for (int run = 1; run <= 2; run++)
 			{
 				Menu("MainMenu");
@@ -174,7 +175,7 @@ public class OnlineTests : IDisposable
 	}
 
 	[Fact]
-	public void MenuMusicPlaysOnceStreamedAndTheGameTracksFollowASecondLater()
+	public void MenuMusicPlaysOnceStreamedAndTheGameTracksFollowASecondLaterForTheRounds()
 	{
 		Menu("MainMenu");
 		AudioSource music = Manager.instance.audio;
@@ -187,5 +188,18 @@ public class OnlineTests : IDisposable
 		Engine.Run(1f);
 		Assert.Single(Served("open-fire-gold-classic-song.ogg"));
 		Assert.Single(Served("open-fire-gold-huns-song-loop.ogg"));
+
+		// The classic round plays the streamed classic track through its own Manager.
+		Engine.LoadNow("Classic Game Scene");
+		Engine.Frame();
+		Assert.True(Manager.instance.audio.isPlaying);
+		Assert.Equal("open-fire-gold-classic-song", Manager.instance.audio.clip.name);
+		// The Huns round's player keeps its own song looping.
+		Engine.LoadNow("Game Scene");
+		Engine.Frame();
+		AudioSource huns = Play.Find<HunsMusicPlayer>().audio;
+		huns.Stop();
+		Engine.Frame();
+		Assert.True(huns.isPlaying && huns.loop);
 	}
 }

@@ -313,7 +313,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in SceneObjects.ToArray())
 				foreach (Component c in go.components.ToArray())
-					if (c && !go.destroyed && (!(c is Behaviour b) || b.enabled))
+					if (c && !go.destroyed && (!(c is Behaviour b) || b.enabled) && (!(c is MonoBehaviour mb) || mb.started))
 						Call(c, name);
 		}
 
@@ -369,7 +369,7 @@ namespace UnityEngine
 			List<Component> drawers = new List<Component>();
 			foreach (GameObject go in SceneObjects)
 				foreach (Component c in go.components)
-					if (c is MonoBehaviour mb && mb.enabled && Callback(c.GetType(), "OnGUI", 0) != null)
+					if (c is MonoBehaviour mb && mb.enabled && mb.started && Callback(c.GetType(), "OnGUI", 0) != null)
 						drawers.Add(c);
 			EventType? extra = Input.GUIEventType();
 			if (extra.HasValue)

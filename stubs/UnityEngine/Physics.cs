@@ -60,7 +60,8 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i];
 					Collider b = colliders[j];
-					if (!a.moving && !b.moving || a.gameObject == b.gameObject || Ignored(a, b))
+					// IgnoreCollision parts solid pairs only: a trigger still reports (TurretTrigger beside SphereIgnoreCollision).
+					if (!a.moving && !b.moving || a.gameObject == b.gameObject || Ignored(a, b) && !a.isTrigger && !b.isTrigger)
 						continue;
 					Rigidbody ra = a.body;
 					Rigidbody rb = b.body;

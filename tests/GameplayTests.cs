@@ -1,0 +1,360 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The two game rounds and the Explosion Test scene, played through the player's scenes.</summary>
+public class GameplayTests
+{
+	static Counter counter;
+
+	static LaunchProjectileMouse launcher;
+
+	static void StartRound(string scene = "Game Scene", string mode = "huns")
+	{
+		Play.Start(scene: scene);
+		Manager.GameMode = mode;
+		counter = Play.Find<Counter>();
+		launcher = Play.Find<LaunchProjectileMouse>();
+	}
+
+	static bool RunUntil(Func<bool> done, float seconds)
+	{
+		for (int i = 0; i < seconds / Engine.FrameTime && !done(); i++)
+			Engine.Frame();
+		return done();
+	}
+
+	static Vector3 ScreenPoint(GameObject go)
+	{
+		return Camera.main.WorldToScreenPoint(go.transform.position);
+	}
+
+	static void MouseOn(GameObject go)
+	{
+		Vector3 point = ScreenPoint(go);
+		Input.SetMouse(point.x, point.y);
+	}
+
+	/// <summary>Aims at the object, clicks once reloaded, and plays until it is gone.</summary>
+	static bool Shoot(GameObject target)
+	{
+		RunUntil(() => Time.time - launcher.m_TimeStamp >= launcher.waitTime, 2f);
+		MouseOn(target);
+		Input.PressMouse(0);
+		Engine.Frame();
+		return RunUntil(() => !target, 1f);
+	}
+
+	/// <summary>The vehicle with that tag furthest along the road that is on screen, clear of the others (bodies pass
+	/// through one another here, so one rocket could hit two).</summary>
+	static GameObject Vehicle(string tag)
+	{
+		return GameObject.FindGameObjectsWithTag(tag).Where(go => go.rigidbody && ScreenPoint(go).x > 40f && ScreenPoint(go).x < 760f
+			&& !Physics.OverlapSphere(go.transform.position, 3f).Any(c => c.gameObject != go && c.GetComponent(typeof(VehicleHit))))
+			.OrderByDescending(go => go.transform.position.x).FirstOrDefault();
+	}
+
+	static GameObject Any()
+	{
+		return Vehicle("Tank") ?? Vehicle("Supply Truck") ?? Vehicle("Boss Tank");
+	}
+
+	/// <summary>Plays until a vehicle with that tag is on screen.</summary>
+	static GameObject Await(string tag)
+	{
+		RunUntil(() => Vehicle(tag) != null, 30f);
+		return Vehicle(tag);
+	}
+
+	static int Count(string name)
+	{
+		return Engine.SceneObjects.Count(go => go.name == name);
+	}
+
+	/// <summary>Shoots tanks until the wave changes.</summary>
+	static void KillTanksUntilWave(int wave)
+	{
+		while (counter.wave < wave && Time.time < 300f)
+		{
+			GameObject tank = Vehicle("Tank");
+			if (tank)
+				Shoot(tank);
+			else
+				Engine.Frame();
+		}
+	}
+
+	[Fact]
+	public void ARocketAtATankScores63AndAKillAndOneAtATruck91()
+	{
+		StartRound();
+		Assert.True(Shoot(Await("Tank")));
+		Engine.Frame();
+		Assert.Equal(63, counter.score);
+		Assert.Equal(1, Counter.kills);
+		Assert.Equal(1, counter.numExplosions);
+		Assert.Equal(1, Count("Rocket Explosion(Clone)"));
+		Assert.True(Count("Hull") + Count("Cannon") > 0);
+
+		Assert.True(Shoot(Await("Supply Truck")));
+		Assert.Equal(63 + 91, counter.score);
+		Assert.Equal(1, Counter.kills);
+		Assert.Contains("Score: 154", Engine.screen.Select(item => item.text));
+	}
+
+	[Fact]
+	public void KillsBringWavesWithTheBossTankStormsSpeedUpsAndMinesFromWave3()
+	{
+		StartRound();
+		Engine.Run(2f);
+		Input.Key("space");
+		Engine.Run(0.5f);
+		Assert.Equal(3, counter.mines);
+		Assert.Equal(0, Count("Mine(Clone)"));
+
+		KillTanksUntilWave(2);
+		Assert.True(counter.bossTank);
+		Assert.Equal(13, counter.bossTankHealth);
+		Assert.Equal(3.5f, counter.vehicleSpeed);
+		Assert.Equal(1, Count("Rocket Storm(Clone)"));
+		Assert.Equal(3, counter.mines);
+
+		GameObject boss = Await("Boss Tank");
+		while (counter.bossTankHealth > 1)
+			Shoot(boss);
+		Assert.Equal(1, counter.bossTankHealth);
+		int before = counter.score;
+		Assert.True(Shoot(boss));
+		Assert.Equal(before + 133, counter.score);
+		Assert.False(counter.bossTank);
+		Assert.Equal(10, counter.bossTankHealth);
+
+		KillTanksUntilWave(3);
+		Assert.Equal(6, counter.mines);
+		Assert.Equal(5f, counter.vehicleSpeed);
+		// Space lays a mine toward the road ahead of the mouse; it lands, arms and waits for a vehicle.
+		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(115f, 50f, 160f));
+		Input.SetMouse(road.x, road.y);
+		Input.Key("space");
+		Engine.Run(0.04f);
+		Assert.Equal(5, counter.mines);
+		GameObject mine = Engine.SceneObjects.First(go => go.name == "Mine(Clone)");
+		Assert.True(RunUntil(() => mine.collider.isTrigger, 3f));
+		Engine.Run(1f);
+		Assert.InRange(mine.transform.position.y, 50f, 51f);
+		Assert.InRange(mine.transform.position.z, 156f, 164f);
+		int score = counter.score;
+		Assert.True(RunUntil(() => !mine, 20f));
+		Assert.Equal(1, Count("Mine Explosion(Clone)"));
+		Engine.Frame();
+		Assert.True(counter.ShakeCamera);
+		Assert.True(counter.score > score);
+	}
+
+	[Fact]
+	public void SlippedVehiclesCostHealthAndHealth0EndsTheRoundOnPostHighScore()
+	{
+		StartRound();
+		Assert.True(Shoot(Await("Tank")));
+		Assert.True(RunUntil(() => Counter.vehiclesSlippedBy == 1, 40f));
+		Assert.Contains(100 - counter.health, new[] { 7, 12 });
+
+		Assert.True(RunUntil(() => counter.gameOver, 60f));
+		Engine.Frame();
+		Assert.True(Play.Shows("Your health is gone! Game Over!"));
+		Assert.Equal(0, counter.health);
+		Assert.True(RunUntil(() => Engine.CurrentScene == "Menus", 5.1f));
+		Assert.Equal("PostHighScore", Manager.CurrentMenu);
+		Assert.True(counter.score >= 63);
+		Assert.Equal(counter.score, Manager.highScore);
+	}
+
+	[Fact]
+	public void SixExplosionsSpawnATurretOnItsSpotThatFiresAtPassingVehicles()
+	{
+		StartRound();
+		Engine.Run(15f);
+		while (counter.numExplosions < 6 && Time.time < 60f)
+		{
+			GameObject target = Any();
+			if (target)
+				Shoot(target);
+			else
+				Engine.Frame();
+		}
+		Assert.Equal(6, counter.numExplosions);
+		Engine.Frame();
+		GameObject turret = Engine.SceneObjects.Single(go => go.name == "Turret(Clone)");
+		Assert.True(RunUntil(() => turret.rigidbody.velocity.y == 0f && turret.transform.position.y < 51f, 2f));
+		Assert.Contains(Play.Find<TurretSpawn>().children, t => t.position.x == turret.transform.position.x && t.position.z == turret.transform.position.z);
+		Assert.True(RunUntil(() => Count("Turret Rocket(Clone)") > 0, 30f));
+	}
+
+	[Fact]
+	public void AHitUpgradePickupGivesFastOrTripleRocketsForFiveSeconds()
+	{
+		StartRound();
+		Assert.True(RunUntil(() => Engine.SceneObjects.Any(go => go.GetComponent(typeof(WeaponUpgrade))), 21f));
+		GameObject pickup = Engine.SceneObjects.First(go => go.GetComponent(typeof(WeaponUpgrade)));
+		Engine.Run(2.5f);
+		Assert.InRange(ScreenPoint(pickup).y, 0f, 300f);
+		Assert.True(Shoot(pickup));
+		bool fast = launcher.fastProjectile;
+		Assert.True(fast ^ launcher.useTrippleProjectile);
+		RunUntil(() => Time.time - launcher.m_TimeStamp >= launcher.waitTime, 2f);
+		Assert.Equal(fast ? 0.65f : 1.3f, launcher.waitTime, 3);
+		Input.SetMouse(400f, 200f);
+		Input.PressMouse(0);
+		Engine.Frame();
+		Assert.Equal(fast ? 1 : 3, Count("Rocket(Clone)"));
+		Engine.Run(5f);
+		Assert.False(launcher.fastProjectile || launcher.useTrippleProjectile);
+	}
+
+	[Fact]
+	public void TheClassicRoundCountsDown110SecondsWithTenMinesThenPostsTheClassicScore()
+	{
+		StartRound("Classic Game Scene", "classic");
+		ClassicCounter classic = Play.Find<ClassicCounter>();
+		Engine.Run(10.02f);
+		Assert.Equal(100, classic.timeLeft);
+		Assert.True(Play.Shows("Time Left: 100"));
+		Assert.True(Play.Shows("Mines: 10"));
+		Assert.False(Play.Shows("Health: 100"));
+		Assert.True(Shoot(Await("Tank")));
+		Input.Key("space");
+		Engine.Run(0.04f);
+		Assert.Equal(9, classic.mines);
+		Assert.Equal(1, Count("Mine(Clone)"));
+
+		Assert.True(RunUntil(() => classic.gameOver, 100f));
+		Assert.Equal(0, classic.timeLeft);
+		Assert.Equal(100, counter.health);
+		Engine.Frame();
+		Assert.True(Play.Shows("Time is up! Game Over!"));
+		Assert.True(RunUntil(() => Engine.CurrentScene == "Menus", 5.1f));
+		Assert.Equal("PostHighScore", Manager.CurrentMenu);
+		Assert.True(counter.score >= 63);
+		Assert.Equal(counter.score, Manager.classicHighScore);
+	}
+
+	[Fact]
+	public void PStopsTimeTheButtonsContinueOrReturnToTheMenusAndEscapeLeaves()
+	{
+		StartRound();
+		Engine.Run(5f);
+		Assert.True(Play.Shows("Press 'P' To Pause"));
+		Input.Key("p");
+		Engine.Frame();
+		Assert.True(Manager.gamePaused);
+		float time = Time.time;
+		GameObject tank = Any();
+		Vector3 position = tank.transform.position;
+		MouseOn(tank);
+		Input.PressMouse(0);
+		Engine.Run(1f);
+		Assert.Equal(time, Time.time);
+		Assert.Equal(position, tank.transform.position);
+		Assert.Equal(0, Count("Rocket(Clone)"));
+		Assert.True(Play.Shows("Game Paused"));
+
+		Play.Click("Continue Game");
+		Assert.False(Manager.gamePaused);
+		Assert.False(Play.Shows("Game Paused"));
+		Assert.True(Time.time > time);
+		Assert.NotEqual(position, tank.transform.position);
+
+		Input.Key("p");
+		Engine.Frame();
+		Play.Click("Return To Menu");
+		Assert.Equal("Menus", Engine.CurrentScene);
+		Assert.Equal("MainMenu", Manager.CurrentMenu);
+		Assert.False(Manager.gamePaused);
+		Assert.Equal(1f, Time.timeScale);
+
+		Application.LoadLevel("Game Scene");
+		Engine.Run(1f);
+		Input.Key("escape");
+		Engine.Run(0.04f);
+		Assert.Equal("Menus", Engine.CurrentScene);
+	}
+
+	[Fact]
+	public void TheExplosionTestClickBurstsTurtlesWhoseParticlesDieOut()
+	{
+		Play.Start(scene: "Explosion Test");
+		Input.SetMouse(400f, 300f);
+		Input.PressMouse(0);
+		Engine.Frame();
+		ExplosionManager explosion = Play.Find<ExplosionManager>();
+		Assert.Equal(new Vector3(0f, 0f, 7f), explosion.transform.position);
+		Engine.Run(0.5f);
+		Assert.True(explosion.particleEmitter.particleCount > 0);
+		Assert.NotNull(Play.Find<TurtleManager>());
+		Assert.True(RunUntil(() => !explosion, 15f));
+		Assert.Null(Play.Find<TurtleManager>());
+	}
+
+	[Fact]
+	public void DriveModeDrivesThePlayersTankAndArmageddonDropsAStormEvery3Seconds()
+	{
+		StartRound();
+		launcher.driveMode = launcher.armageddon = true;
+		Transform player = Play.Find<Anberlin>().transform;
+		Vector3 start = player.position;
+		Input.Key("w", 1f);
+		Engine.Run(1.1f);
+		Assert.InRange(player.position.z - start.z, 5f, 6.1f);
+		Assert.Equal(0.32f, Play.Find<MoveTankInFrontOfCamera>().transform.localPosition.z);
+		Assert.NotEqual(0f, Play.Find<CheatTreadTextureOffset>().renderer.material.mainTextureOffset.y);
+		Input.SetMouse(2f, 0f);
+		Engine.Frame();
+		Assert.Equal(60f, player.eulerAngles.y, 2);
+
+		Assert.Equal(0, Count("Rocket Storm(Clone)"));
+		Engine.Run(2f);
+		Assert.Equal(1, Count("Rocket Storm(Clone)"));
+		Engine.Run(3f);
+		Assert.Equal(2, Count("Rocket Storm(Clone)"));
+		Assert.All(Engine.SceneObjects.Where(go => go.name == "Rocket Storm(Clone)"), go => Assert.InRange(go.transform.position.x, 90f, 140f));
+	}
+
+	[Fact]
+	public void BossKillsScore133AndHealthCapsAt100AndSlippedVehiclesCostByTag()
+	{
+		StartRound();
+		Engine.Frame();
+		counter.health = 95;
+		counter.AddBossVehicleScore();
+		Assert.Equal(133, counter.score);
+		Assert.Equal(100, counter.health);
+		counter.AddHealth(11);
+		Assert.Equal(100, counter.health);
+
+		foreach (string tag in new[] { "Tank", "Supply Truck", "Boss Tank", "Projectile" })
+			counter.AddVehicleSlippedBy(tag);
+		Assert.Equal(100 - 7 - 12 - 22, counter.health);
+		Assert.Equal(4, Counter.vehiclesSlippedBy);
+	}
+
+	[Fact]
+	public void EachExplosionRaisesTheScoresBy10UntilThreeQuietSecondsResetThem()
+	{
+		StartRound();
+		Engine.Frame();
+		for (int i = 0; i < 4; i++)
+			counter.AddExplosion();
+		counter.AddSmallVehicleScore();
+		counter.AddLargeVehicleScore();
+		Assert.Equal(103 + 131, counter.score);
+		Engine.Run(2f);
+		counter.KeepExplosions();
+		Engine.Run(2f);
+		Assert.Equal(4, counter.numExplosions);
+		Engine.Run(1.1f);
+		Assert.Equal(0, counter.numExplosions);
+		counter.AddSmallVehicleScore();
+		Assert.Equal(103 + 131 + 63, counter.score);
+	}
+}
