@@ -46,7 +46,8 @@ public static class GameScenes
 		else
 		{
 			music.AddComponent(typeof(AudioSource));
-			((HunsMusicPlayer)music.AddComponent(typeof(HunsMusicPlayer))).hunsSong = new AudioClip { name = "huns song" };
+			// The song streamed while the menus were up, where it came down; else a blank placeholder.
+			((HunsMusicPlayer)music.AddComponent(typeof(HunsMusicPlayer))).hunsSong = Manager.hunsMusicClip ? Manager.hunsMusicClip : new AudioClip { name = "huns song" };
 		}
 
 		// The ground: untagged terrain, the road and the roadside strip on it ("Static Stuff", the road first), hills
