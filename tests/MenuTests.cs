@@ -28,6 +28,8 @@ public class MenuTests
 	public void LanguageChoiceLeadsToMainMenuAndTheSwitchTurnsEveryLabel()
 	{
 		ToMenus(language: null);
+		// The scene's furniture: the version, the background bar and the logo.
+		Assert.True(Play.Shows("1.2") && Engine.screen.Exists(item => item.kind == "box") && Play.Shows("logo"));
 		Assert.True(Play.Shows("English") && Play.Shows("Español"));
 		Play.Click("Español", 1f);
 		Assert.Equal("MainMenu", Panels());

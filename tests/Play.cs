@@ -20,6 +20,9 @@ static class Play
 		Manager.menuMusicDownload = Manager.classicMusicDownload = Manager.hunsMusicDownload = null;
 		Manager.hasDLMenuMusic = Manager.hasDLClassicMusic = Manager.hasDLHunsMusic = false;
 		Counter.kills = Counter.vehiclesSlippedBy = Counter.waveKills = 0;
+		// No address of the game's leaves this machine: without a test's own server, requests are refused here.
+		if (Environment.GetEnvironmentVariable("WWW_SERVER") == null)
+			Environment.SetEnvironmentVariable("WWW_SERVER", "http://127.0.0.1:9");
 		Engine.output = null;
 		Engine.prefsFile = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid() + ".prefs");
 		Scenes.platform = platform;

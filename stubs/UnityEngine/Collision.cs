@@ -15,8 +15,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return collider.gameObject; } }
 
-		public Transform transform { get { return collider.transform; } }
-
 		// The other's rigidbody, or its collider when it has none.
 		public Component other { get { return rigidbody ? (Component)rigidbody : collider; } }
 	}

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Color: an RGBA value.
+// Stand-in for UnityEngine.Color: only handed to ParticleEmitter.Emit, which draws nothing, so it keeps no value.
 using System;
 
 namespace UnityEngine
@@ -6,33 +6,10 @@ namespace UnityEngine
 	[Serializable]
 	public struct Color
 	{
-		public float r;
-		public float g;
-		public float b;
-		public float a;
-
 		public Color(float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
 		{
 		}
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-		public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
-		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
-		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
-		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 }

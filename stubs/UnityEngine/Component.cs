@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObject.transform; } }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public Collider collider { get { return gameObject.collider; } }
 
@@ -21,8 +21,6 @@ namespace UnityEngine
 
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 
-		public Camera camera { get { return gameObject.camera; } }
-
 		public Component GetComponent(Type type)
 		{
 			return gameObject.GetComponent(type);
@@ -31,11 +29,6 @@ namespace UnityEngine
 		public Component GetComponent(string type)
 		{
 			return gameObject.GetComponent(type);
-		}
-
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			gameObject.SendMessage(methodName, value, options);
 		}
 
 		public void BroadcastMessage(string methodName)
@@ -51,11 +44,6 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName, SendMessageOptions options)
 		{
 			gameObject.BroadcastMessage(methodName, options);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			gameObject.BroadcastMessage(methodName, parameter, options);
 		}
 	}
 

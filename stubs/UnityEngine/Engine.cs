@@ -14,11 +14,6 @@ namespace UnityEngine
 		public string text;
 		public int x;
 		public int y;
-
-		public override string ToString()
-		{
-			return kind + " \"" + text + "\" at " + x + "," + y;
-		}
 	}
 
 	public static class Engine

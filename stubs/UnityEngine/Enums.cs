@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None,
 		Space,
 		Escape,
 		P,
@@ -21,7 +20,6 @@ namespace UnityEngine
 		OSXWebPlayer,
 		OSXDashboardPlayer,
 		WindowsWebPlayer,
-		WindowsEditor,
 	}
 
 	public enum SendMessageOptions
@@ -33,13 +31,11 @@ namespace UnityEngine
 	public enum ScaleMode
 	{
 		StretchToFill,
-		ScaleAndCrop,
 		ScaleToFit,
 	}
 
 	public enum Space
 	{
-		World,
 		Self,
 	}
 
@@ -48,7 +44,6 @@ namespace UnityEngine
 		Force,
 		Acceleration,
 		Impulse,
-		VelocityChange,
 	}
 
 	[System.Flags]
@@ -58,8 +53,6 @@ namespace UnityEngine
 		Sides = 1,
 		Above = 2,
 		Below = 4,
-		CollidedSides = 1,
-		CollidedAbove = 2,
 		CollidedBelow = 4,
 	}
 
@@ -68,8 +61,6 @@ namespace UnityEngine
 		MouseDown,
 		MouseUp,
 		KeyDown,
-		KeyUp,
 		Repaint,
-		Layout,
 	}
 }

@@ -140,11 +140,6 @@ namespace UnityEngine
 			Draw("box", text, At(position));
 		}
 
-		public static bool Button(Rect position, string text)
-		{
-			return Pressed("button", text, At(position));
-		}
-
 		public static string TextField(Rect position, string text)
 		{
 			return Edited(text, At(position));
@@ -171,11 +166,6 @@ namespace UnityEngine
 		public static void Label(string text, params GUILayoutOption[] options)
 		{
 			GUI.Draw("label", text, GUI.PlaceLayout(text, options));
-		}
-
-		public static void Label(Texture image, params GUILayoutOption[] options)
-		{
-			GUI.Draw("texture", image ? image.name : string.Empty, GUI.PlaceLayout(string.Empty, options));
 		}
 
 		public static bool Button(string text, params GUILayoutOption[] options)

@@ -22,10 +22,6 @@ namespace UnityEngine
 			get { return this; }
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -71,11 +67,6 @@ namespace UnityEngine
 			components.Add(c);
 			Engine.Awaken(c);
 			return c;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		}
 
 		public void SendMessage(string methodName, object value)

@@ -129,11 +129,6 @@ namespace UnityEngine
 			return down.Contains(key);
 		}
 
-		public static bool GetKeyDown(string name)
-		{
-			return GetKeyDown(KeyFor(name));
-		}
-
 		public static bool GetKeyUp(KeyCode key)
 		{
 			return up.Contains(key);

@@ -171,11 +171,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction)
-		{
-			return Raycast(origin, direction, out RaycastHit hit, float.PositiveInfinity);
-		}
-
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			return Raycast(origin, direction, out hitInfo, float.PositiveInfinity);
@@ -184,11 +179,6 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			return Raycast(ray.origin, ray.direction, out hitInfo, float.PositiveInfinity);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
-		{
-			return Raycast(ray.origin, ray.direction, out hitInfo, distance);
 		}
 
 		// The nearest collider along the ray, triggers included; one the ray starts inside is not hit.
@@ -210,7 +200,6 @@ namespace UnityEngine
 			}
 			if (found)
 			{
-				hitInfo.distance = nearest;
 				hitInfo.point = origin + dir * nearest;
 			}
 			return found;

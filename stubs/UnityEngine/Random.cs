@@ -3,15 +3,12 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		private static int s_Seed = 1;
 		private static System.Random s_Random = new System.Random(1);
 
 		public static int seed
 		{
-			get { return s_Seed; }
 			set
 			{
-				s_Seed = value;
 				s_Random = new System.Random(value);
 			}
 		}

@@ -5,12 +5,8 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 
-		public float distance;
-
 		public Collider collider;
 
 		public Transform transform { get { return collider ? collider.transform : null; } }
-
-		public Rigidbody rigidbody { get { return collider ? collider.body : null; } }
 	}
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return transform.position; }
-			set { transform.position = value; }
 		}
 
 		public void MovePosition(Vector3 position)
@@ -34,18 +33,10 @@ namespace UnityEngine
 				case ForceMode.Acceleration:
 					velocity += force * Time.deltaTime;
 					break;
-				case ForceMode.Impulse:
+				default:
 					velocity += force / mass;
 					break;
-				default:
-					velocity += force;
-					break;
 			}
-		}
-
-		public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force)
-		{
-			AddForce(new Vector3(x, y, z), mode);
 		}
 
 		public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)

@@ -51,12 +51,10 @@ namespace UnityEngine
 		public Vector3 eulerAngles
 		{
 			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
 		public Vector3 forward
 		{
-			get { return rotation * Vector3.forward; }
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
@@ -72,11 +70,7 @@ namespace UnityEngine
 
 		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
 		{
-			Quaternion turn = Quaternion.Euler(xAngle, yAngle, zAngle);
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * turn;
-			else
-				rotation = turn * rotation;
+			localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 		}
 
 		public void DetachChildren()
