@@ -31,7 +31,7 @@ public class MineExplosion : MonoBehaviour
         Counter counter = FindObjectOfType(typeof(Counter)) as Counter;
         Collider[] hit = Physics.OverlapSphere(transform.position, explosionRadius);
         var bossTank = counter.bossTank;
-        StartCoroutine(counter.CameraShake(0.6f));
+        counter.StartCoroutine(counter.CameraShake(0.6f));
 
         for (int i = 0,
             i_max = hit.Length; i < i_max; i++)
