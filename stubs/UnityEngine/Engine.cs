@@ -109,7 +109,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs a scene builder: objects are created and their fields set, then Awake and Main run in creation order.</summary>
-		public static void Build(Action build)
+		static void Build(Action build)
 		{
 			unawakened = new List<Component>();
 			try
