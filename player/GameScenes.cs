@@ -1,6 +1,7 @@
 // The two game scenes (build indexes 3 and 4), their prefabs, and the Explosion Test scene (5).
 // Layout: the camera at (115, 60, 132), turned 10 degrees down, looks along +z at a road along +x (z 156-164, top at
-// y 50) where vehicles drive from x 88 to the catcher at x 145; turret spots stand on the roadside strip (z 146-154).
+// y 50, half a unit above the terrain) where vehicles drive from x 88 to the catcher at x 145; turret spots stand on
+// the roadside strip (z 146-156). The terrain reaches 120 units behind the player's tank, for drive mode.
 // From that height a rocket aimed at the far lane passes over the near one.
 using UnityEngine;
 
@@ -50,24 +51,24 @@ public static class GameScenes
 			((HunsMusicPlayer)music.AddComponent(typeof(HunsMusicPlayer))).hunsSong = Manager.hunsMusicClip ? Manager.hunsMusicClip : new AudioClip { name = "huns song" };
 		}
 
-		// The ground: untagged terrain, the road and the roadside strip on it ("Static Stuff", the road first), hills
-		// behind that stop stray rockets.
-		Ground("Terrain", new Vector3(115f, 45f, 170f), new Vector3(240f, 10f, 80f), "Untagged");
+		// The ground, "Static Stuff" (the road first, which a mine passes through): the road and the roadside strip,
+		// and the terrain half a unit below them, so that a rocket lands on one; hills behind that stop stray rockets.
 		Ground("Road", new Vector3(115f, 49.75f, 160f), new Vector3(240f, 0.5f, 8f), "Static Stuff");
-		Ground("Roadside", new Vector3(115f, 49.75f, 150f), new Vector3(240f, 0.5f, 8f), "Static Stuff");
+		Ground("Roadside", new Vector3(115f, 49.75f, 151f), new Vector3(240f, 0.5f, 10f), "Static Stuff");
+		Ground("Terrain", new Vector3(115f, 44.5f, 110f), new Vector3(240f, 10f, 200f), "Static Stuff");
 		Ground("Hills", new Vector3(115f, 60f, 195f), new Vector3(240f, 20f, 10f), "Untagged");
 
 		// The player's own tank on the ground, the camera above it with the launchers, and the tank's model that
 		// drive mode brings in front of the camera.
 		GameObject player = new GameObject("Player Tank");
-		player.transform.position = new Vector3(115f, 51.5f, 132f);
+		player.transform.position = new Vector3(115f, 51f, 132f);
 		CharacterController controller = (CharacterController)player.AddComponent(typeof(CharacterController));
 		controller.radius = 1.5f;
 		controller.height = 3f;
 		player.AddComponent(typeof(Anberlin));
 		GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
 		camera.transform.parent = player.transform;
-		camera.transform.localPosition = new Vector3(0f, 8.5f, 0f);
+		camera.transform.localPosition = new Vector3(0f, 9f, 0f);
 		camera.transform.localRotation = Quaternion.Euler(10f, 0f, 0f);
 		camera.AddComponent(typeof(Camera));
 		camera.AddComponent(typeof(SmoothRandomPosition));
@@ -108,7 +109,7 @@ public static class GameScenes
 		{
 			GameObject spot = new GameObject("Turret Spot");
 			spot.transform.parent = turrets.transform;
-			spot.transform.localPosition = new Vector3(15f * (i - 1), 0f, 0f);
+			spot.transform.localPosition = new Vector3(10f * (i - 1), 0f, 0f);
 			spot.AddComponent(typeof(TurretPosChecker));
 			spots[i] = spot.transform;
 		}

@@ -1,5 +1,5 @@
 // The Menus scene (build index 2): one object with the menus' manager, skin, logo, background bar, music
-// downloader, game ID and piracy check. Its own code then adds the menu that Manager.CurrentMenu names.
+// downloader, game ID and piracy check, which is on in the widget build. Its own code then adds the menu that Manager.CurrentMenu names.
 using UnityEngine;
 
 public static class MenusScene
@@ -18,6 +18,6 @@ public static class MenusScene
 		bar.theSkin = skin.theSkin;
 		menus.AddComponent(typeof(MusicDownloader));
 		menus.AddComponent(typeof(CreateGameID));
-		menus.AddComponent(typeof(WidgetPiracy));
+		((WidgetPiracy)menus.AddComponent(typeof(WidgetPiracy))).checkForWidgetPiracy = Scenes.widget;
 	}
 }

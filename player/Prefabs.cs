@@ -137,7 +137,8 @@ public class Prefabs
 		turretScript.rocketPrefab = turretRocket;
 		turretScript.explosionPrefab = explosion;
 		((RotateTurret)go.AddComponent(typeof(RotateTurret))).notTankTurret = true;
-		GameObject range = new GameObject("Turret Range");
+		// Tagged as a part, so that a mine beside the turret doesn't take the ball for a vehicle.
+		GameObject range = new GameObject("Turret Range") { tag = "Parts" };
 		range.transform.parent = go.transform;
 		Sphere(range, 10f, true);
 		range.AddComponent(typeof(TurretTrigger));

@@ -15,6 +15,8 @@ public static class Program
 				Scenes.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[++i]);
 			else if (args[i] == "--demo")
 				Scenes.demo = true;
+			else if (args[i] == "--widget")
+				Scenes.widget = true;
 		}
 		Engine.output = line => Console.WriteLine("[" + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + "] " + line);
 		Scenes.Start();
@@ -52,6 +54,8 @@ public static class Program
 				Look();
 				break;
 			case "click":
+				if (!Engine.screen.Any(item => item.kind == "button" && item.text == rest))
+					throw new ArgumentException("no button " + rest);
 				Input.Click(rest);
 				Engine.Frame();
 				break;
@@ -94,14 +98,15 @@ public static class Program
 		return float.Parse(text, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>Prints the screen's items, then the scene's objects with tag, position and screen point.</summary>
+	/// <summary>Prints the screen's items, then the scene's objects with tag, position and screen point: the roots, and
+	/// the bodies that the game parents to their spawners (turrets, their rockets, pickups).</summary>
 	static void Look()
 	{
 		Console.WriteLine("scene " + Engine.CurrentScene + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
 		foreach (ScreenItem item in Engine.screen)
 			Console.WriteLine("  " + item.kind + " \"" + item.text.Replace("\n", "\\n") + "\" at " + item.x + "," + item.y);
 		Camera camera = Camera.main;
-		foreach (GameObject go in Engine.SceneObjects.Where(go => go.transform.parent == null))
+		foreach (GameObject go in Engine.SceneObjects.Where(go => go.transform.parent == null || go.rigidbody))
 		{
 			string seen = string.Empty;
 			if (camera)

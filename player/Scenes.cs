@@ -7,6 +7,8 @@ public static class Scenes
 
 	public static bool demo;
 
+	public static bool widget;
+
 	/// <summary>Registers every scene, resets the engine and loads build index 0.</summary>
 	public static void Start()
 	{

@@ -54,7 +54,7 @@ public class MineExplosion : MonoBehaviour
                         // that was hit.
                         Destroy(GetComponent(typeof(VehicleMove)));
                         Destroy(gameObject.rigidbody);
-                        hit[i].gameObject.BroadcastMessage("StopTreads");
+                        hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
                         Destroy(GetComponent(typeof(Collider)) as Collider);
                         StartCoroutine(BlowUp(hit[i].gameObject));
                     }
@@ -70,7 +70,7 @@ public class MineExplosion : MonoBehaviour
                     hit[i].gameObject.BroadcastMessage("Burn");
                     Destroy(GetComponent(typeof(VehicleMove)));
                     Destroy(gameObject.rigidbody);
-                    hit[i].gameObject.BroadcastMessage("StopTreads");
+                    hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
                     Destroy(GetComponent(typeof(Collider)) as Collider);
                     StartCoroutine(BlowUp(hit[i].gameObject));
                 }

@@ -5,6 +5,12 @@ public class PauseMenu : UnityEngine.MonoBehaviour
 
 	public int buttonWidth = 200;
 
+	// A round starts unpaused, also when Escape left the last one paused.
+	public virtual void Start()
+	{
+		SetPaused(false);
+	}
+
 	public virtual void Update()
 	{
 		// P pauses and resumes; game time stands still while paused.

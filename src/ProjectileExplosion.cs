@@ -17,10 +17,10 @@ public class ProjectileExplosion : UnityEngine.MonoBehaviour
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { GetComponent(typeof(VehicleMove)) }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { gameObject.rigidbody }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { collider }, typeof(UnityEngine.MonoBehaviour));
-        // DontRequireReceiver lets children without a StopTreads or Explode handler be skipped
+        // DontRequireReceiver lets children without a RemoveTreadScrolling or Explode handler be skipped
         // without an error.
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "BroadcastMessage",
-            new object[] { "StopTreads", UnityEngine.SendMessageOptions.DontRequireReceiver }, typeof(UnityEngine.MonoBehaviour));
+            new object[] { "RemoveTreadScrolling", UnityEngine.SendMessageOptions.DontRequireReceiver }, typeof(UnityEngine.MonoBehaviour));
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "BroadcastMessage",
             new object[] { "Explode", 0.5F, UnityEngine.SendMessageOptions.DontRequireReceiver }, typeof(UnityEngine.MonoBehaviour));
         // Raises the hit object by 0.5 before its transform children are detached.

@@ -31,8 +31,8 @@ public class VehicleHit : MonoBehaviour
 		Destroy(this.GetComponent(typeof(VehicleMove)));
 		Destroy(this.gameObject.rigidbody);
 		Destroy(this.collider);
-		this.BroadcastMessage("StopTreads");
-		// Children receive Explode and StopTreads first, while they are still attached.
+		this.BroadcastMessage("RemoveTreadScrolling");
+		// Children receive RemoveTreadScrolling and Explode first, while they are still attached.
 		this.BroadcastMessage("Explode", .5f);
 		// Lifts the root half a unit before detaching, so the freed parts start slightly above the
 		// ground.

@@ -36,11 +36,15 @@ public class GameplayTests
 		Input.SetMouse(point.x, point.y);
 	}
 
-	/// <summary>Aims at the object, clicks once reloaded, and plays until it is gone.</summary>
-	static bool Shoot(GameObject target)
+	/// <summary>Aims at the object, or at the road that far ahead of it, clicks once reloaded, and plays until it is gone.</summary>
+	static bool Shoot(GameObject target, float ahead = 0f)
 	{
 		RunUntil(() => Time.time - launcher.m_TimeStamp >= launcher.waitTime, 2f);
-		MouseOn(target);
+		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(target.transform.position.x + ahead, 50f, target.transform.position.z));
+		if (ahead == 0f)
+			MouseOn(target);
+		else
+			Input.SetMouse(road.x, road.y);
 		Input.PressMouse(0);
 		Engine.Frame();
 		return RunUntil(() => !target, 1f);
@@ -89,17 +93,19 @@ public class GameplayTests
 	public void ARocketAtATankScores63AndAKillAndOneAtATruck91()
 	{
 		StartRound();
-		Assert.True(Shoot(Await("Tank")));
+		// A rocket on the road beside a tank makes one explosion, which takes the tank.
+		Assert.True(Shoot(Await("Tank"), 4f));
 		Engine.Frame();
 		Assert.Equal(63, counter.score);
 		Assert.Equal(1, Counter.kills);
-		Assert.Equal(1, counter.numExplosions);
 		Assert.Equal(1, Count("Rocket Explosion(Clone)"));
 		Assert.True(Count("Hull") + Count("Cannon") > 0);
 
 		Assert.True(Shoot(Await("Supply Truck")));
 		Assert.Equal(63 + 91, counter.score);
 		Assert.Equal(1, Counter.kills);
+		Assert.Equal(1, counter.numExplosions);
+		Assert.DoesNotContain(Engine.log, line => line.Contains("has no receiver"));
 		Assert.Contains("Score: 154", Engine.screen.Select(item => item.text));
 	}
 
@@ -171,9 +177,9 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void SixExplosionsSpawnATurretOnItsSpotThatFiresAtPassingVehicles()
+	public void SixExplosionsSpawnATurretOnItsSpotThatFiresAtPassingVehiclesAndAMineBesideItWaitsForOne()
 	{
-		StartRound();
+		StartRound("Classic Game Scene", "classic");
 		Engine.Run(15f);
 		while (counter.numExplosions < 6 && Time.time < 60f)
 		{
@@ -189,6 +195,22 @@ public class GameplayTests
 		Assert.True(RunUntil(() => turret.rigidbody.velocity.y == 0f && turret.transform.position.y < 51f, 2f));
 		Assert.Contains(Play.Find<TurretSpawn>().children, t => t.position.x == turret.transform.position.x && t.position.z == turret.transform.position.z);
 		Assert.True(RunUntil(() => Count("Turret Rocket(Clone)") > 0, 30f));
+
+		// A mine on the road beside the turret, where its range ball reaches, rests there until a vehicle comes; the
+		// vehicle's treads stop as it blows up.
+		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(turret.transform.position.x + 8f, 50f, 163f));
+		Input.SetMouse(road.x, road.y);
+		Input.Key("space");
+		Engine.Run(0.04f);
+		GameObject mine = Engine.SceneObjects.First(go => go.name == "Mine(Clone)");
+		Assert.True(RunUntil(() => mine.collider.isTrigger, 3f));
+		Assert.True((mine.transform.position - turret.transform.position).magnitude < 10f + 6f);
+		int score = counter.score;
+		Assert.True(RunUntil(() => Count("Mine Explosion(Clone)") > 0, 20f));
+		Engine.Frame();
+		Assert.True(counter.score > score);
+		Assert.True(turret);
+		Assert.Contains(Engine.SceneObjects, go => go.name == "Left Tread" && !go.GetComponent(typeof(TreadTextureOffset)));
 	}
 
 	[Fact]
@@ -273,11 +295,19 @@ public class GameplayTests
 		Assert.False(Manager.gamePaused);
 		Assert.Equal(1f, Time.timeScale);
 
+		// Escape while paused leaves too, and the next round starts unpaused.
 		Application.LoadLevel("Game Scene");
 		Engine.Run(1f);
+		Input.Key("p");
+		Engine.Frame();
 		Input.Key("escape");
 		Engine.Run(0.04f);
 		Assert.Equal("Menus", Engine.CurrentScene);
+		Application.LoadLevel("Game Scene");
+		Engine.Run(1f);
+		Assert.False(Manager.gamePaused);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Play.Shows("Game Paused"));
 	}
 
 	[Fact]
@@ -310,7 +340,7 @@ public class GameplayTests
 		Assert.NotEqual(0f, Play.Find<CheatTreadTextureOffset>().renderer.material.mainTextureOffset.y);
 		Input.SetMouse(2f, 0f);
 		Engine.Frame();
-		Assert.Equal(60f, player.eulerAngles.y, 2);
+		Assert.Equal(6f, player.eulerAngles.y, 2);
 
 		Assert.Equal(0, Count("Rocket Storm(Clone)"));
 		Engine.Run(2f);
@@ -318,6 +348,12 @@ public class GameplayTests
 		Engine.Run(3f);
 		Assert.Equal(2, Count("Rocket Storm(Clone)"));
 		Assert.All(Engine.SceneObjects.Where(go => go.name == "Rocket Storm(Clone)"), go => Assert.InRange(go.transform.position.x, 90f, 140f));
+
+		// Backing up past the start keeps the tank on the ground.
+		Input.Key("s", 2f);
+		Engine.Run(2.1f);
+		Assert.InRange(player.position.z, start.z - 7f, start.z - 5f);
+		Assert.Equal(start.y, player.position.y, 1);
 	}
 
 	[Fact]

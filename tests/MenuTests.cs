@@ -141,9 +141,8 @@ public class MenuTests
 				(true, RuntimePlatform.OSXWebPlayer, "widget.unity3d", true),
 				(true, RuntimePlatform.WindowsPlayer, "widget.unity3d", false) })
 			{
-				Play.Start(platform, scene: "Menus");
+				Play.Start(platform, widget: check, scene: "Menus");
 				Engine.srcValue = source;
-				Play.Find<WidgetPiracy>().checkForWidgetPiracy = check;
 				Engine.Frame();
 				Assert.Equal(opens, Engine.log.Contains("OpenURL http://studio.example"));
 			}

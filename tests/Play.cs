@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>Starts the game as the player does, with the game's static state as on a fresh start.</summary>
 static class Play
 {
-	public static void Start(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, bool demo = false, string scene = null)
+	public static void Start(RuntimePlatform platform = RuntimePlatform.WindowsPlayer, bool demo = false, string scene = null, bool widget = false)
 	{
 		Manager.instance = null;
 		Manager.highScore = Manager.classicHighScore = 0;
@@ -27,6 +27,7 @@ static class Play
 		Engine.prefsFile = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid() + ".prefs");
 		Scenes.platform = platform;
 		Scenes.demo = demo;
+		Scenes.widget = widget;
 		Scenes.Start();
 		if (scene != null)
 			Engine.LoadNow(scene);

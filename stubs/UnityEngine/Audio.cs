@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource and AudioClip: no sound device, so nothing is heard.
+// Stand-in for UnityEngine.AudioSource and AudioClip: no sound device, so what plays is printed through the log.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -16,6 +16,8 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = clip != null;
+			if (isPlaying)
+				Engine.Log("AudioSource.Play " + clip.name);
 		}
 
 		public void Stop()
@@ -25,6 +27,7 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip)
 		{
+			Engine.Log("AudioSource.PlayOneShot " + clip.name);
 		}
 	}
 }

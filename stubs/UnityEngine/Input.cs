@@ -146,8 +146,9 @@ namespace UnityEngine
 
 		public static float GetAxis(string axisName)
 		{
+			// The mouse axis scales the pixel delta by its sensitivity, 0.1 as Unity's input settings have it.
 			if (axisName == "Mouse X")
-				return mouseDeltaX;
+				return mouseDeltaX * 0.1f;
 			if (axisName == "Vertical")
 				return (GetKey(KeyCode.W) || GetKey(KeyCode.UpArrow) ? 1f : 0f) - (GetKey(KeyCode.S) || GetKey(KeyCode.DownArrow) ? 1f : 0f);
 			return 0f;
