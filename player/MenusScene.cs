@@ -1,5 +1,6 @@
 // The Menus scene (build index 2): one object with the menus' manager, skin, logo, background bar, music
-// downloader, game ID and piracy check, which is on in the widget build. Its own code then adds the menu that Manager.CurrentMenu names.
+// downloader, game ID and piracy check, which is on in the widget build. Its own code then adds the menu that
+// Manager.CurrentMenu names.
 using UnityEngine;
 
 public static class MenusScene

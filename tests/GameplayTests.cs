@@ -32,19 +32,34 @@ public class GameplayTests
 
 	static void MouseOn(GameObject go)
 	{
-		Vector3 point = ScreenPoint(go);
+		MouseOn(go.transform.position);
+	}
+
+	static void MouseOn(Vector3 world)
+	{
+		Vector3 point = Camera.main.WorldToScreenPoint(world);
 		Input.SetMouse(point.x, point.y);
+	}
+
+	/// <summary>Lays a mine toward that point and plays until it is armed.</summary>
+	static GameObject LayMine(Vector3 at)
+	{
+		MouseOn(at);
+		Input.Key("space");
+		Engine.Run(0.04f);
+		GameObject mine = Engine.SceneObjects.First(go => go.name == "Mine(Clone)");
+		Assert.True(RunUntil(() => mine.collider.isTrigger, 3f));
+		return mine;
 	}
 
 	/// <summary>Aims at the object, or at the road that far ahead of it, clicks once reloaded, and plays until it is gone.</summary>
 	static bool Shoot(GameObject target, float ahead = 0f)
 	{
 		RunUntil(() => Time.time - launcher.m_TimeStamp >= launcher.waitTime, 2f);
-		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(target.transform.position.x + ahead, 50f, target.transform.position.z));
 		if (ahead == 0f)
 			MouseOn(target);
 		else
-			Input.SetMouse(road.x, road.y);
+			MouseOn(new Vector3(target.transform.position.x + ahead, 50f, target.transform.position.z));
 		Input.PressMouse(0);
 		Engine.Frame();
 		return RunUntil(() => !target, 1f);
@@ -140,13 +155,8 @@ public class GameplayTests
 		Assert.Equal(6, counter.mines);
 		Assert.Equal(5f, counter.vehicleSpeed);
 		// Space lays a mine toward the road ahead of the mouse; it lands, arms and waits for a vehicle.
-		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(115f, 50f, 160f));
-		Input.SetMouse(road.x, road.y);
-		Input.Key("space");
-		Engine.Run(0.04f);
+		GameObject mine = LayMine(new Vector3(115f, 50f, 160f));
 		Assert.Equal(5, counter.mines);
-		GameObject mine = Engine.SceneObjects.First(go => go.name == "Mine(Clone)");
-		Assert.True(RunUntil(() => mine.collider.isTrigger, 3f));
 		Engine.Run(1f);
 		Assert.InRange(mine.transform.position.y, 50f, 51f);
 		Assert.InRange(mine.transform.position.z, 156f, 164f);
@@ -198,12 +208,7 @@ public class GameplayTests
 
 		// A mine on the road beside the turret, where its range ball reaches, rests there until a vehicle comes; the
 		// vehicle's treads stop as it blows up.
-		Vector3 road = Camera.main.WorldToScreenPoint(new Vector3(turret.transform.position.x + 8f, 50f, 163f));
-		Input.SetMouse(road.x, road.y);
-		Input.Key("space");
-		Engine.Run(0.04f);
-		GameObject mine = Engine.SceneObjects.First(go => go.name == "Mine(Clone)");
-		Assert.True(RunUntil(() => mine.collider.isTrigger, 3f));
+		GameObject mine = LayMine(new Vector3(turret.transform.position.x + 8f, 50f, 163f));
 		Assert.True((mine.transform.position - turret.transform.position).magnitude < 10f + 6f);
 		int score = counter.score;
 		Assert.True(RunUntil(() => Count("Mine Explosion(Clone)") > 0, 20f));
