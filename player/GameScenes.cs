@@ -85,7 +85,7 @@ public static class GameScenes
 		GameObject spawn = new GameObject("Vehicle Spawn");
 		spawn.transform.position = new Vector3(88f, 50.6f, 166f);
 		spawn.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
-		Prefabs.Box(spawn, new Vector3(12f, 0f, 0f), new Vector3(8f, 1f, 0f), true);
+		Prefabs.Box(spawn, new Vector3(6f, 0f, 0f), new Vector3(8f, 1f, 0f), true);
 		VehicleSpawn vehicles = (VehicleSpawn)spawn.AddComponent(typeof(VehicleSpawn));
 		vehicles.tank = prefabs.tank;
 		vehicles.supplyTruck = prefabs.supplyTruck;

@@ -15,8 +15,7 @@ public static class MenusScene
 		skin.whoosh = new AudioClip { name = "whoosh" };
 		LogoDisplay logo = (LogoDisplay)menus.AddComponent(typeof(LogoDisplay));
 		logo.logo = skin.logo;
-		GuiBackgroundBar bar = (GuiBackgroundBar)menus.AddComponent(typeof(GuiBackgroundBar));
-		bar.theSkin = skin.theSkin;
+		menus.AddComponent(typeof(GuiBackgroundBar));
 		menus.AddComponent(typeof(MusicDownloader));
 		menus.AddComponent(typeof(CreateGameID));
 		((WidgetPiracy)menus.AddComponent(typeof(WidgetPiracy))).checkForWidgetPiracy = Scenes.widget;

@@ -60,7 +60,7 @@ public class Anberlin : MonoBehaviour
 				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
 			}
-			moveDirection.y = moveDirection.y - 20f * Time.deltaTime;
+			moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
 			CharacterController characterController = (CharacterController)GetComponent(typeof(CharacterController));
 			CollisionFlags collisionFlags = characterController.Move(moveDirection * Time.deltaTime);
 			grounded = ((collisionFlags & CollisionFlags.CollidedBelow) != 0);
@@ -69,8 +69,7 @@ public class Anberlin : MonoBehaviour
 			{
 				rotationX += Input.GetAxis("Mouse X") * sensitivityX;
 				Quaternion quaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
-				Quaternion quaternion2 = Quaternion.AngleAxis(rotationX, Vector3.up);
-				transform.localRotation = quaternion * quaternion2;
+				transform.localRotation = quaternion;
 			}
 		}
 	}

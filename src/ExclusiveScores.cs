@@ -92,11 +92,11 @@ public class ExclusiveScores : MonoBehaviour
         
         if (object.Equals(mode, "huns"))
         {
-            url = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(this.addScoreUrl, "name="), name), "&score="), score), "&hash="), key), "&version="), this.version), typeof(string));
+            url = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(this.addScoreUrl, "name="), UnityEngine.WWW.EscapeURL(name.ToString())), "&score="), score), "&hash="), key), "&version="), this.version), typeof(string));
         }
         else
         {
-            url = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(this.addClassicScoreUrl, "name="), name), "&score="), score), "&hash="), key), "&version="), this.version), typeof(string));
+            url = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(this.addClassicScoreUrl, "name="), UnityEngine.WWW.EscapeURL(name.ToString())), "&score="), score), "&hash="), key), "&version="), this.version), typeof(string));
         }
             
         UnityEngine.WWW post = new UnityEngine.WWW(url);
@@ -177,7 +177,7 @@ public class ExclusiveScores : MonoBehaviour
         GUI.skin = this.theSkin;
         /*Background and group*/
         GUI.BeginGroup(new UnityEngine.Rect((float)this.xPos, (float)((UnityEngine.Screen.height - 155) / 2), (float)770, (float)180));
-        GUILayout.BeginArea(new UnityEngine.Rect((float)this.xPos, 5f, 300f, 175f));
+        GUILayout.BeginArea(new UnityEngine.Rect(0f, 5f, 300f, 175f));
 
 
         if (this.gameMode == "huns")

@@ -10,7 +10,7 @@ using Boo.Lang.Runtime;
 
         public virtual void Awake()
         {
-            if (this.theSkin != null)
+            if (this.theSkin == null)
                 this.theSkin = ((GUISkin) RuntimeServices.Coerce(RuntimeServices.GetProperty(UnityEngine.Object.FindObjectOfType(typeof(SkinPlaceHolder)), "theSkin"), typeof(GUISkin)));
             this.Language = ((Manager) UnityEngine.Object.FindObjectOfType(typeof(Manager)));
         }

@@ -66,7 +66,7 @@ public class HighScores : MonoBehaviour {
 	public IEnumerator postScore(object name, object score, object mode) {
 		string hash = Md5Sum(string.Concat(name, score, secretKey));
 		string highscore_url = null;
-		if (object.Equals(mode, "huns")) highscore_url = addScoreUrl + "name=" + name + "&score=" + score + "&hash=" + hash + "&version=" + version; else highscore_url = addClassicScoreUrl + "name=" + name + "&score=" + score + "&hash=" + hash + "&version=" + version;
+		if (object.Equals(mode, "huns")) highscore_url = addScoreUrl + "name=" + WWW.EscapeURL(name.ToString()) + "&score=" + score + "&hash=" + hash + "&version=" + version; else highscore_url = addClassicScoreUrl + "name=" + WWW.EscapeURL(name.ToString()) + "&score=" + score + "&hash=" + hash + "&version=" + version;
 		WWW hs_post = new WWW(highscore_url);
 		yield return hs_post;
 		if (hs_post.error != null) {
@@ -134,7 +134,7 @@ public class HighScores : MonoBehaviour {
 		manager = Manager.instance;
 		GUI.skin = theSkin;
 		GUI.BeginGroup(new Rect(xPos,(Screen.height - 155) / 2,770,180));
-		GUILayout.BeginArea(new Rect(xPos,5,300,175));
+		GUILayout.BeginArea(new Rect(0,5,300,175));
 		if (gameMode == "huns") backgroundBoxText = Manager.instance.Top30ScoresTitle(); else backgroundBoxText = Manager.instance.Top30ClassicScoresTitle();
 		string text = null;
 		if (gameMode == "huns") text = manager.ShowClassicScores(); else text = manager.ShowHunsScores();

@@ -19,7 +19,7 @@ public class InitExp : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			Instantiate(expPrefab, ray.direction * 7f, Quaternion.identity);
+			Instantiate(expPrefab, ray.origin + ray.direction * 7f, Quaternion.identity);
 		}
 	}
 

@@ -17,7 +17,7 @@ public class LaunchMineMouse : MonoBehaviour
 		classicCounter = FindObjectOfType(typeof(ClassicCounter)) as ClassicCounter;
 	}
 	
-	public void FixedUpdate()
+	public void Update()
 	{
 		bool jumpButton = Input.GetButtonUp("Jump");
 		bool rightMouseButton = Input.GetMouseButtonDown(1);

@@ -34,7 +34,7 @@ public class LaunchProjectileMouse : MonoBehaviour
         oldWaitTime = waitTime;
     }
 
-    public void FixedUpdate()
+    public void Update()
     {
         CheckEffectTime();
         // Fast rockets reload in half the time.

@@ -6,13 +6,14 @@ public class Mine : MonoBehaviour
 {
 	public Transform explosionPrefab;
 	public Transform backupExplosionPrefab;
-	private float m_TimeStamp = Time.time;
+	private float m_TimeStamp;
 	public int waitTime = 2;
 	public int waitTime2 = 2;
 	public bool canExplode = false;
 
 	public void Start()
 	{
+		m_TimeStamp = Time.time;
 		GameObject go = GameObject.FindWithTag("Static Stuff");
 		// Keeps the mine from colliding with the static scenery; needs an object tagged "Static
 		// Stuff" to exist.

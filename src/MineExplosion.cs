@@ -50,12 +50,11 @@ public class MineExplosion : MonoBehaviour
                         counter.AddBossVehicleScore();
                         // Killing the boss also restores 11 health.
                         counter.AddHealth(11);
-                        // These removals act on the explosion object itself, not on the vehicle
-                        // that was hit.
-                        Destroy(GetComponent(typeof(VehicleMove)));
-                        Destroy(gameObject.rigidbody);
+                        // The hit vehicle loses its VehicleMove, rigidbody and collider.
+                        Destroy(hit[i].gameObject.GetComponent(typeof(VehicleMove)));
+                        Destroy(hit[i].rigidbody);
                         hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
-                        Destroy(GetComponent(typeof(Collider)) as Collider);
+                        Destroy(hit[i].gameObject.GetComponent(typeof(Collider)) as Collider);
                         StartCoroutine(BlowUp(hit[i].gameObject));
                     }
                 }
@@ -68,10 +67,10 @@ public class MineExplosion : MonoBehaviour
 
                     counter.AddSmallVehicleScore();
                     hit[i].gameObject.BroadcastMessage("Burn");
-                    Destroy(GetComponent(typeof(VehicleMove)));
-                    Destroy(gameObject.rigidbody);
+                    Destroy(hit[i].gameObject.GetComponent(typeof(VehicleMove)));
+                    Destroy(hit[i].rigidbody);
                     hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
-                    Destroy(GetComponent(typeof(Collider)) as Collider);
+                    Destroy(hit[i].gameObject.GetComponent(typeof(Collider)) as Collider);
                     StartCoroutine(BlowUp(hit[i].gameObject));
                 }
             }

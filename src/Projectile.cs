@@ -44,7 +44,7 @@ public class Projectile : MonoBehaviour
 
             // The decal is dropped onto the ground below the impact point and raised by 0.05 so it
             // sits just above the surface instead of clipping into it.
-            if (Physics.Raycast(transform.position, Vector3.down, out hit))
+            if (Physics.Raycast(raystart, Vector3.down, out hit))
             {
                 var newY = hit.point.y + yOffset;
                 var newPoint = hit.point;

@@ -12,11 +12,10 @@ public class ProjectileExplosion : UnityEngine.MonoBehaviour
     /// </summary>
     public void BlowUp(object @object)
       {
-        // Removes this explosion's own VehicleMove, rigidbody and collider, not those of the hit
-        // object.
-        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { GetComponent(typeof(VehicleMove)) }, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { gameObject.rigidbody }, typeof(UnityEngine.MonoBehaviour));
-        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { collider }, typeof(UnityEngine.MonoBehaviour));
+        // Removes the hit object's VehicleMove, rigidbody and collider.
+        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { Boo.Lang.Runtime.RuntimeServices.Invoke(@object, "GetComponent", new object[] { typeof(VehicleMove) }) }, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { Boo.Lang.Runtime.RuntimeServices.GetProperty(@object, "rigidbody") }, typeof(UnityEngine.MonoBehaviour));
+        UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "Destroy", new object[] { Boo.Lang.Runtime.RuntimeServices.GetProperty(@object, "collider") }, typeof(UnityEngine.MonoBehaviour));
         // DontRequireReceiver lets children without a RemoveTreadScrolling or Explode handler be skipped
         // without an error.
         UnityScript.Lang.UnityRuntimeServices.Invoke(@object, "BroadcastMessage",

@@ -53,9 +53,8 @@ public class ScrollingCreditsMenu : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			// After the panel leaves the screen, the CreditsMenu component is destroyed, not this
-			// one.
-			UnityEngine.Object.Destroy(GetComponent(typeof(CreditsMenu)));
+			// After the panel leaves the screen, this menu is destroyed.
+			UnityEngine.Object.Destroy(GetComponent(typeof(ScrollingCreditsMenu)));
 		}
 	}
 

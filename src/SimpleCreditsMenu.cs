@@ -43,15 +43,14 @@ public class SimpleCreditsMenu : UnityEngine.MonoBehaviour
 
 	public virtual void SlideOut()
 	{
-		// Once the panel is past -(buttonWidth+1), the CreditsMenu component is destroyed, not
-		// this one.
+		// Once the panel is past -(buttonWidth+1), this menu is destroyed.
 		if (xPos > checked(buttonWidth + 1) * -1)
 		{
 			checked{xPos -= slideSpeed;}
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(GetComponent(typeof(CreditsMenu)));
+			UnityEngine.Object.Destroy(GetComponent(typeof(SimpleCreditsMenu)));
 		}
 	}
 

@@ -119,6 +119,11 @@ public class TipsHUD : UnityEngine.MonoBehaviour
 
 	public virtual void AddMessage(string t)
 	{
+		// A tip that comes to an empty queue gets its full messageTime from now.
+		if (messages.length == 0)
+		{
+			m_TimeStamp = UnityEngine.Time.time;
+		}
 		messages.Add(t);
 	}
 

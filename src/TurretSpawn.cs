@@ -59,6 +59,7 @@ public class TurretSpawn : UnityEngine.MonoBehaviour
     public void ResetSpawn()
       {
         hasSpawned = false;
+        spawnTries = 0;
       }
 
     public void Main()

@@ -128,8 +128,8 @@ public class TwitterPost : MonoBehaviour
 		print(form.data);
 		hs_post = new WWW(post_url, form.data, headers);
 		yield return hs_post; // Wait until the download is done
-		// The reply body replaces the status label; OnGUI looks for the posted text in it to spot
-		// a successful post.
+		// The reply body replaces the status label, and the error text does when the post failed;
+		// OnGUI looks for the posted text in it to spot a successful post.
 		highScoreStatus = hs_post.data;
 		print(hs_post.data);
 		if (!string.IsNullOrEmpty(hs_post.error))
@@ -137,6 +137,7 @@ public class TwitterPost : MonoBehaviour
 			print("There was an error posting the high score: " + hs_post.error);
 			errors = true;
 			errorText = "There was an error posting the high score: " + hs_post.error;
+			highScoreStatus = errorText;
 		}
 		yield return null;
 	}

@@ -37,6 +37,12 @@ public class VehicleMove : MonoBehaviour
 	public void FixedUpdate()
 	{
 		object vehicleSpeed = RuntimeServices.GetProperty(this.counter, "vehicleSpeed");
+		object bossTankActive = RuntimeServices.GetProperty(this.counter, "bossTank");
+		bool hasBossTank = RuntimeServices.ToBool(bossTankActive);
+		if (hasBossTank)
+		{
+			vehicleSpeed = RuntimeServices.InvokeBinaryOperator("op_Addition", vehicleSpeed, 0.4f);
+		}
 		Vector3 theSpeed;
 		bool isTank = this.tag == "Tank";
 		if (isTank)
@@ -57,12 +63,6 @@ public class VehicleMove : MonoBehaviour
 			{
 				theSpeed = new Vector3(0f, 0f, RuntimeServices.UnboxSingle(vehicleSpeed));
 			}
-		}
-		object bossTankActive = RuntimeServices.GetProperty(this.counter, "bossTank");
-		bool hasBossTank = RuntimeServices.ToBool(bossTankActive);
-		if (hasBossTank)
-		{
-			vehicleSpeed = RuntimeServices.InvokeBinaryOperator("op_Addition", vehicleSpeed, 0.4f);
 		}
 		// MovePosition needs a rigidbody, and BlowUp destroys it.
 		bool canMove = !this.stopTanks && (bool)this.rigidbody;

@@ -36,10 +36,10 @@ public class VehicleSpawn : MonoBehaviour
 	{
 		BoxCollider area = (BoxCollider)this.collider;
 		// The spawn bounds come from this object's BoxCollider, which must exist.
-		this.minXPos = (area.center.x - area.size.x) / 2f;
-		this.maxXPos = (area.center.x + area.size.x) / 2f;
-		this.minZPos = (area.center.z - area.size.z) / 2f;
-		this.maxZPos = (area.center.z + area.size.z) / 2f;
+		this.minXPos = area.center.x - area.size.x / 2f;
+		this.maxXPos = area.center.x + area.size.x / 2f;
+		this.minZPos = area.center.z - area.size.z / 2f;
+		this.maxZPos = area.center.z + area.size.z / 2f;
 		// Remembered so the rate can be restored after a boss wave slows spawning.
 		this.origRateOfSpawn = this.rateOfSpawn;
 		this.game = UnityEngine.Object.FindObjectOfType(typeof(Counter));

@@ -108,8 +108,11 @@ public class GameplayTests
 	public void ARocketAtATankScores63AndAKillAndOneAtATruck91()
 	{
 		StartRound();
+		GameObject first = Await("Tank");
+		// Vehicles come in the spawner's box: on the road's lanes (z 156-164).
+		Assert.All(GameObject.FindGameObjectsWithTag("Tank").Concat(GameObject.FindGameObjectsWithTag("Supply Truck")), go => Assert.InRange(go.transform.position.z, 156f, 164f));
 		// A rocket on the road beside a tank makes one explosion, which takes the tank.
-		Assert.True(Shoot(Await("Tank"), 4f));
+		Assert.True(Shoot(first, 4f));
 		Engine.Frame();
 		Assert.Equal(63, counter.score);
 		Assert.Equal(1, Counter.kills);
@@ -140,6 +143,11 @@ public class GameplayTests
 		Assert.Equal(3.5f, counter.vehicleSpeed);
 		Assert.Equal(1, Count("Rocket Storm(Clone)"));
 		Assert.Equal(3, counter.mines);
+		// While the boss is out, the other vehicles run 0.4 faster.
+		GameObject tank = Await("Tank");
+		Vector3 from = tank.transform.position;
+		Engine.Frame();
+		Assert.Equal((3.5f + 0.8f + 0.4f) * Engine.FrameTime, (tank.transform.position - from).magnitude, 3);
 
 		GameObject boss = Await("Boss Tank");
 		while (counter.bossTankHealth > 1)
@@ -166,6 +174,17 @@ public class GameplayTests
 		Engine.Frame();
 		Assert.True(counter.ShakeCamera);
 		Assert.True(counter.score > score);
+	}
+
+	[Fact]
+	public void ATipThatComesLongAfterTheOpeningTipsHaveGoneStaysUp()
+	{
+		StartRound();
+		// The two opening tips are gone by 23 s; the boss tank's tip comes to the queue ten seconds after that.
+		Engine.Run(33f);
+		KillTanksUntilWave(2);
+		Engine.Run(1f);
+		Assert.True(Play.Shows(Manager.instance.BossTankInstructions()));
 	}
 
 	[Fact]
@@ -216,6 +235,20 @@ public class GameplayTests
 		Assert.True(counter.score > score);
 		Assert.True(turret);
 		Assert.Contains(Engine.SceneObjects, go => go.name == "Left Tread" && !go.GetComponent(typeof(TreadTextureOffset)));
+
+		// With every spot taken, a reset still looks at as many spots as there are.
+		TurretSpawn spawner = Play.Find<TurretSpawn>();
+		while (Count("Turret(Clone)") < 3 && Time.time < 200f)
+		{
+			spawner.ResetSpawn();
+			Engine.Run(1f);
+		}
+		spawner.ResetSpawn();
+		Engine.Run(0.04f);
+		Assert.False(spawner.hasSpawned);
+		Engine.Frame();
+		Assert.True(spawner.hasSpawned);
+		Assert.Equal(3, Count("Turret(Clone)"));
 	}
 
 	[Fact]
@@ -345,7 +378,7 @@ public class GameplayTests
 		Assert.NotEqual(0f, Play.Find<CheatTreadTextureOffset>().renderer.material.mainTextureOffset.y);
 		Input.SetMouse(2f, 0f);
 		Engine.Frame();
-		Assert.Equal(6f, player.eulerAngles.y, 2);
+		Assert.Equal(3f, player.eulerAngles.y, 2);
 
 		Assert.Equal(0, Count("Rocket Storm(Clone)"));
 		Engine.Run(2f);

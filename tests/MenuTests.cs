@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>The Menus scene's menus, played from the start through the scene as the player builds it.</summary>
 public class MenuTests
 {
-	static readonly Type[] panels = { typeof(LanguageMenu), typeof(MainMenu), typeof(PlayMenu), typeof(HunsInstructions), typeof(ClassicInstructions), typeof(CreditsMenu), typeof(BuyGame) };
+	static readonly Type[] panels = { typeof(LanguageMenu), typeof(MainMenu), typeof(PlayMenu), typeof(HunsInstructions), typeof(ClassicInstructions), typeof(CreditsMenu), typeof(ScrollingCreditsMenu), typeof(SimpleCreditsMenu), typeof(BuyGame) };
 
 	/// <summary>The menu panels on the Menus object: once a slide has finished, only the new one.</summary>
 	static string Panels()
@@ -30,6 +30,7 @@ public class MenuTests
 		ToMenus(language: null);
 		// The scene's furniture: the version, the background bar and the logo.
 		Assert.True(Play.Shows("1.2") && Engine.screen.Exists(item => item.kind == "box") && Play.Shows("logo"));
+		Assert.Same(Play.Find<SkinPlaceHolder>().theSkin, Play.Find<GuiBackgroundBar>().theSkin);
 		Assert.True(Play.Shows("English") && Play.Shows("Español"));
 		Play.Click("Español", 1f);
 		Assert.Equal("MainMenu", Panels());
@@ -102,6 +103,17 @@ public class MenuTests
 		Assert.Contains("OpenURL http://games.example/openfiregold", Engine.log);
 		Play.Click("Back", 1f);
 		Assert.Equal("MainMenu", Panels());
+
+		// The scrolling and the plain credits panels, put up by name, leave the same way.
+		foreach (string panel in new[] { "ScrollingCreditsMenu", "SimpleCreditsMenu" })
+		{
+			Manager.CurrentMenu = panel;
+			Engine.LoadNow("Menus");
+			Engine.Run(1f);
+			Assert.Equal(panel, Panels());
+			Play.Click("Back", 1f);
+			Assert.Equal("MainMenu", Panels());
+		}
 	}
 
 	[Fact]

@@ -59,11 +59,13 @@ public class OnlineTests : IDisposable
 		Assert.True(Play.Shows("Submitted Your Highscore!"));
 		Assert.True(Manager.postedHunsScore);
 		Assert.False(Play.Shows("Post Your Score"));
+		// A name with a space and an ampersand reaches the server whole.
+		Type(1, "Ann & Bo");
 		Play.Click("Post Your Classic Score");
 		Assert.True(Manager.postedClassicScore);
 		Assert.False(Play.Shows("Post Your Classic Score"));
 		Assert.Equal("GET /openfiregold/server-side-scripts/addscore.php -> 200 name=Ann score=4242 version=20081119", Served("addscore.php").Single());
-		Assert.Contains("name=Ann score=1717", Served("classicaddscore.php").Single());
+		Assert.Contains("-> 200 name=Ann & Bo score=1717", Served("classicaddscore.php").Single());
 
 		// Next leads on to the lists, and the next Menus scene opens on the main menu.
 		Play.Click("Next", 1.5f);
@@ -71,7 +73,7 @@ public class OnlineTests : IDisposable
 		Assert.Equal("MainMenu", Manager.CurrentMenu);
 		Assert.True(Play.Shows("1. Ann 4242\n"));
 		Play.Click("Show Classic Scores!");
-		Assert.True(Play.Shows("1. Ann 1717\n") && Play.Shows("Show Huns! Scores!"));
+		Assert.True(Play.Shows("1. Ann & Bo 1717\n") && Play.Shows("Show Huns! Scores!"));
 		Play.Click("Show Huns! Scores!");
 		Assert.True(Play.Shows("1. Ann 4242\n"));
 		Assert.Equal(new[] { "mode=classic", "mode=huns" }, Served("display.php").TakeLast(2).Select(l => l.Split(' ').Last()));
@@ -120,7 +122,7 @@ public class OnlineTests : IDisposable
 		Engine.Run(1.5f);
 		Type(1, "ann");
 		Play.Click("Post Your Score");
-		Assert.True(Play.Shows("<error>Could not authenticate you.</error>"));
+		Assert.True(Play.Shows("There was an error posting the high score: 401 Unauthorized"));
 		Assert.Contains("-> 401", Served("update.xml").Single());
 
 		Type(2, "secret");

@@ -64,6 +64,12 @@ namespace UnityEngine
 			Engine.Log("WWW " + method + " " + address + " -> " + outcome);
 		}
 
+		// Form encoding: a space becomes '+', reserved characters %XX of their UTF-8 bytes.
+		public static string EscapeURL(string s)
+		{
+			return System.Net.WebUtility.UrlEncode(s);
+		}
+
 		// With WWW_SERVER set (say http://127.0.0.1:8093), the address keeps its path and query
 		// and goes to that scheme, host and port instead.
 		static string ToServer(string url)
