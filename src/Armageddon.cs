@@ -31,14 +31,13 @@ public class Armageddon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Armageddon armageddon = this;
 		canRocketSpam = RuntimeServices.UnboxBoolean(RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "armageddon"));
 		if (!(Time.time - m_TimeStamp < waitTime))
 		{
 			m_TimeStamp = Time.time;
 			if (canRocketSpam)
 			{
-				armageddon.RocketStorm();
+				RocketStorm();
 			}
 		}
 	}

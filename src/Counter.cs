@@ -217,9 +217,8 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void AddBossVehicleScore()
 	{
-		Counter counter = this;
 		score += 133;
-		counter.AddHealth(10);
+		AddHealth(10);
 	}
 
 	/// <summary>
@@ -268,7 +267,6 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void ScoreMultiplier(int numExplosions)
 	{
-		Counter counter = this;
 		if (!bossTank)
 		{
 			truckScore = 91 + 10 * numExplosions;
@@ -276,7 +274,7 @@ public class Counter : MonoBehaviour
 		}
 		else
 		{
-			counter.ResetMultiplier();
+			ResetMultiplier();
 			numExplosions = 0;
 		}
 	}
@@ -294,14 +292,13 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void AddExplosion()
 	{
-		Counter counter = this;
 		m_ExplosionTimeStamp = Time.time;
 		if (numExplosions <= 10)
 		{
 			numExplosions += 1;
 			if (numExplosions > 1)
 			{
-				counter.ScoreMultiplier(numExplosions);
+				ScoreMultiplier(numExplosions);
 			}
 			maxSlide += numExplosions * 6;
 			if (oldExplosionNum < numExplosions)
@@ -322,9 +319,8 @@ public class Counter : MonoBehaviour
 
 	public virtual void RemoveBonus()
 	{
-		Counter counter = this;
 		numExplosions = 0;
-		counter.ResetMultiplier();
+		ResetMultiplier();
 	}
 
 	/// <summary>
@@ -333,11 +329,10 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void CheckForExplosions()
 	{
-		Counter counter = this;
 		if (!(Time.time - m_ExplosionTimeStamp < (float)explosionWaitTime))
 		{
 			m_ExplosionTimeStamp = Time.time;
-			counter.RemoveBonus();
+			RemoveBonus();
 			maxSlide = Screen.width - 210;
 		}
 	}
@@ -404,7 +399,6 @@ public class Counter : MonoBehaviour
 	public virtual void Update()
 	{
 		bool whatever = true;
-		Counter counter = this;
 		// At 6 explosions the turret spawner is reset once. The latch only re-arms after the bonus
 		// drops back to 0.
 		if (numExplosions >= 6 && !hasSpawnedTurret)
@@ -418,7 +412,7 @@ public class Counter : MonoBehaviour
 		}
 		// The bonus timeout is checked before game over, so the bonus keeps decaying even after
 		// the round ends.
-		counter.CheckForExplosions();
+		CheckForExplosions();
 		if (health <= 0)
 		{
 			gameOver = true;
@@ -455,7 +449,7 @@ public class Counter : MonoBehaviour
 			waveKills = 0;
 			vehiclesSlippedBy = 0;
 			maxSlippedBy -= 1;
-			counter.SpeedUp();
+			SpeedUp();
 			UnityScript.Lang.UnityRuntimeServices.Invoke(UnityEngine.Object.FindObjectOfType(typeof(LaunchRocketStorm)), "RocketStorm", new object[0], typeof(MonoBehaviour));
 		}
 	}

@@ -53,7 +53,6 @@ public class ExclusiveScores : MonoBehaviour
 
     public virtual void Start()
     {
-        ExclusiveScores exclusiveScores = this;
         this.skinPlaceholder = UnityEngine.Object.FindObjectOfType(typeof(SkinPlaceHolder));
         this.theSkin = ((GUISkin) RuntimeServices.Coerce(RuntimeServices.GetProperty(this.skinPlaceholder, "theSkin"), typeof(GUISkin)));
         UnityRuntimeServices.Invoke(this.skinPlaceholder, "playWhoosh", new object[0], typeof(MonoBehaviour));
@@ -66,7 +65,7 @@ public class ExclusiveScores : MonoBehaviour
         this.oldOFGScore = 0;
         this.ofgScore = Manager.instance.GetOFGHighScore();
         this.enteredString = string.Empty;
-        this.StartCoroutine_Auto(exclusiveScores.getScores());
+        this.StartCoroutine_Auto(this.getScores());
     }
 
     public static string Md5Sum(object strToEncrypt)
@@ -85,7 +84,6 @@ public class ExclusiveScores : MonoBehaviour
 
     public virtual IEnumerator postScore(object name, object score, object mode)
     {
-        ExclusiveScores exclusiveScores = this;
 
         string key = Md5Sum(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", name, score), this.secretKey));
         string url = null;
@@ -111,7 +109,7 @@ public class ExclusiveScores : MonoBehaviour
         else
         {
             this.highScoreStatus = Manager.instance.SubmittedScoreLabel();
-            exclusiveScores.StartCoroutine_Auto(exclusiveScores.getScores());
+            this.StartCoroutine_Auto(this.getScores());
             this.disableSubmitButton = false;
         }
     }
@@ -158,11 +156,10 @@ public class ExclusiveScores : MonoBehaviour
     
     public virtual void OnGUI()
     {
-        ExclusiveScores exclusiveScores = this;
         UnityRuntimeServices.Invoke(this.logoDisplay, "RemoveLogo", new object[0], typeof(MonoBehaviour));
         Manager manager = Manager.instance;
         GUI.skin = this.theSkin;
-        exclusiveScores.SlideIn();
+        this.SlideIn();
         if (this.canSlideOut)
         {
             if (!this.hasAttachedScript)
@@ -170,7 +167,7 @@ public class ExclusiveScores : MonoBehaviour
                 base.gameObject.AddComponent(this.menuScript);
                 this.hasAttachedScript = true;
             }
-            exclusiveScores.SlideOut();
+            this.SlideOut();
         }
 
         manager = Manager.instance;
@@ -205,12 +202,12 @@ public class ExclusiveScores : MonoBehaviour
             if (this.gameMode == "huns")
             {
                 this.gameMode = "classic";
-                exclusiveScores.StartCoroutine_Auto(exclusiveScores.getScores());
+                this.StartCoroutine_Auto(this.getScores());
             }
             else
             {
                 this.gameMode = "huns";
-                exclusiveScores.StartCoroutine_Auto(exclusiveScores.getScores());
+                this.StartCoroutine_Auto(this.getScores());
             }
         }
 

@@ -100,8 +100,7 @@ public class FriendRecommend : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        FriendRecommend friendRecommend = this;
-        friendRecommend.SlideIn();
+        this.SlideIn();
         if (this.canSlideOut)
         {
             if (!this.hasAttachedScript)
@@ -109,7 +108,7 @@ public class FriendRecommend : MonoBehaviour
                 base.gameObject.AddComponent(this.menuScript);
                 this.hasAttachedScript = true;
             }
-            friendRecommend.SlideOut();
+            this.SlideOut();
         }
         Manager manager = Manager.instance;
         
@@ -132,7 +131,7 @@ public class FriendRecommend : MonoBehaviour
         this.toString = GUILayout.TextField(this.toString, new GUILayoutOption[1]{GUILayout.Width(120f)});
         if (sendButton && this.toString.Contains("@") && this.toString.Contains(".") && this.fromString.Contains("@") && this.fromString.Contains(".") && this.nameString.Length > 1)
         {
-            friendRecommend.StartCoroutine_Auto(friendRecommend.Email(this.toString, this.fromString, this.nameString));
+            this.StartCoroutine_Auto(this.Email(this.toString, this.fromString, this.nameString));
         }
         if (backButton)
         {

@@ -38,11 +38,10 @@ public class SmoothRandomPosition : MonoBehaviour
 
 	public virtual void Update()
 	{
-		SmoothRandomPosition smoothRandomPosition = this;
 		object property = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
 		if (RuntimeServices.ToBool(RuntimeServices.GetProperty(counter, "ShakeCamera")) && RuntimeServices.EqualityOperator(property, false))
 		{
-			smoothRandomPosition.Shake();
+			Shake();
 		}
 	}
 

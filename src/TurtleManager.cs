@@ -56,13 +56,12 @@ public class TurtleManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		TurtleManager turtleManager = this;
 		if (init)
 		{
 			life -= Time.deltaTime;
 			if (!(life > 0f))
 			{
-				turtleManager.KillMe();
+				KillMe();
 			}
 			float num = ((cCount <= 0) ? (life / lifeMax) : 1f);
 			expMgr.Burst(transform.position, 2, Mathf.Clamp01(num));
