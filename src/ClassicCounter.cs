@@ -76,7 +76,6 @@ public class ClassicCounter : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(counter, "classicMode"), true))
 		{
 			if (!(Time.time - m_TimeStamp < waitTime))
@@ -88,7 +87,7 @@ public class ClassicCounter : MonoBehaviour
 			{
 				gameOver = true;
 			}
-			if (gameOver == flag && !(timeLeft > -5))
+			if (gameOver && !(timeLeft > -5))
 			{
 				Manager.instance.ClearClassicScore();
 				Manager.instance.GoToPostHighScores();

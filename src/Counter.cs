@@ -227,12 +227,11 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void AddHealth(int amt)
 	{
-		bool whatever = true;
 		if (health < 100 && !cheats)
 		{
 			health += amt;
 		}
-		if (cheats == whatever)
+		if (cheats)
 		{
 			health += amt;
 		}
@@ -339,7 +338,6 @@ public class Counter : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool whatever = true;
 		GUI.skin = theSkin;
 		Manager manager = Manager.instance;
 		// The status bar only appears outside menus and classic mode. Mines are listed only from
@@ -361,7 +359,7 @@ public class Counter : MonoBehaviour
 			GUI.EndGroup();
 			// This runs every GUI event while the game is over, so the high score is written
 			// repeatedly. It holds the last score, not the maximum.
-			if (gameOver == whatever)
+			if (gameOver)
 			{
 				if (playerCheated)
 				{
@@ -375,7 +373,7 @@ public class Counter : MonoBehaviour
 		}
 		// Classic mode overwrites the classic high score on every GUI call, not just at the end of
 		// the round.
-		if (!isMenu && classicMode == whatever && !playerCheated)
+		if (!isMenu && classicMode && !playerCheated)
 		{
 			Manager.instance.AddClassicHighScore(score);
 		}
@@ -398,7 +396,6 @@ public class Counter : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool whatever = true;
 		// At 6 explosions the turret spawner is reset once. The latch only re-arms after the bonus
 		// drops back to 0.
 		if (numExplosions >= 6 && !hasSpawnedTurret)
@@ -420,14 +417,14 @@ public class Counter : MonoBehaviour
 		}
 		// waitTime drops by 1 each second, so the menus load about 5 seconds after health reaches
 		// 0.
-		if (gameOver == whatever)
+		if (gameOver)
 		{
 			if (!(Time.time - m_TimeStamp < 1f))
 			{
 				m_TimeStamp = Time.time;
 				waitTime -= 1;
 			}
-			if (gameOver == whatever && waitTime <= 0)
+			if (gameOver && waitTime <= 0)
 			{
 				Manager.instance.GoToPostHighScores();
 				Manager.instance.ClearHunsScore();
