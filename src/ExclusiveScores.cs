@@ -56,7 +56,6 @@ public class ExclusiveScores : MonoBehaviour
         this.skinPlaceholder = UnityEngine.Object.FindObjectOfType(typeof(SkinPlaceHolder));
         this.theSkin = ((GUISkin) RuntimeServices.Coerce(RuntimeServices.GetProperty(this.skinPlaceholder, "theSkin"), typeof(GUISkin)));
         UnityRuntimeServices.Invoke(this.skinPlaceholder, "playWhoosh", new object[0], typeof(MonoBehaviour));
-        object property = RuntimeServices.GetProperty(this.skinPlaceholder, "logo");
         this.logoDisplay = UnityEngine.Object.FindObjectOfType(typeof(LogoDisplay));
         UnityRuntimeServices.Invoke(this.logoDisplay, "RemoveLogo", new object[0], typeof(MonoBehaviour));
         this.highScoreStatus = Manager.instance.PostScoresTitle();

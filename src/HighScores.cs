@@ -40,7 +40,6 @@ public class HighScores : MonoBehaviour {
 		skinPlaceholder = (SkinPlaceHolder)FindObjectOfType(typeof(SkinPlaceHolder));
 		theSkin = skinPlaceholder.theSkin;
 		skinPlaceholder.playWhoosh();
-		object logo = skinPlaceholder.logo;
 		logoDisplay = (LogoDisplay)FindObjectOfType(typeof(LogoDisplay));
 		logoDisplay.RemoveLogo();
 		highScoreStatus = Manager.instance.PostScoresTitle();

@@ -65,7 +65,6 @@ public class LaunchProjectileMouse : MonoBehaviour
 
     public void OnGUI()
     {
-        var fakeCheats = counter.fakeCheats;
     }
 
     public void SetFastProjectile(bool setting)

@@ -142,7 +142,6 @@ public class TwitterOrig : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		Manager manager = Manager.instance;
 		GUI.skin = theSkin;
 		GUI.BeginGroup(new Rect(10f, 10f, 100f, 100f));
 		passwordString = PasswordField(passwordString, "*");
