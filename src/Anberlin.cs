@@ -51,8 +51,8 @@ public class Anberlin : MonoBehaviour
 	{
 		cameraPos = transform.position;
 		cameraRotation = transform.rotation;
-		object property = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
-		if (RuntimeServices.EqualityOperator(property, true))
+		object driveMode = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
+		if (RuntimeServices.EqualityOperator(driveMode, true))
 		{
 			if (grounded)
 			{
@@ -68,8 +68,7 @@ public class Anberlin : MonoBehaviour
 			if (axes == RotationAxes.MouseX)
 			{
 				rotationX += Input.GetAxis("Mouse X") * sensitivityX;
-				Quaternion quaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
-				transform.localRotation = quaternion;
+				transform.localRotation = Quaternion.AngleAxis(rotationX, Vector3.up);
 			}
 		}
 	}

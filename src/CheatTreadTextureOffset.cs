@@ -26,14 +26,14 @@ public class CheatTreadTextureOffset : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float num = Time.time * scrollSpeed;
+		offset = Time.time * scrollSpeed;
 		if (Input.GetKey("up") || Input.GetKey(KeyCode.W))
 		{
-			renderer.material.mainTextureOffset = new Vector2(0f, num);
+			renderer.material.mainTextureOffset = new Vector2(0f, offset);
 		}
 		if (Input.GetKey("down") || Input.GetKey(KeyCode.S))
 		{
-			renderer.material.mainTextureOffset = new Vector2(0f, -1f * num);
+			renderer.material.mainTextureOffset = new Vector2(0f, -1f * offset);
 		}
 	}
 

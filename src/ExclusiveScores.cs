@@ -69,16 +69,16 @@ public class ExclusiveScores : MonoBehaviour
 
     public static string Md5Sum(object strToEncrypt)
     {
-        UTF8Encoding uTF8Encoding = new UTF8Encoding();
-        object obj = UnityRuntimeServices.Invoke(uTF8Encoding, "GetBytes", new object[1] { strToEncrypt }, typeof(MonoBehaviour));
-        MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-        object obj2 = UnityRuntimeServices.Invoke(mD5CryptoServiceProvider, "ComputeHash", new object[1] { obj }, typeof(MonoBehaviour));
-        string text = string.Empty;
-        for (int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.GetProperty(obj2, "Length"))); i = (checked(i + 1)))
+        UTF8Encoding encoding = new UTF8Encoding();
+        object bytes = UnityRuntimeServices.Invoke(encoding, "GetBytes", new object[1] { strToEncrypt }, typeof(MonoBehaviour));
+        MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+        object hash = UnityRuntimeServices.Invoke(md5, "ComputeHash", new object[1] { bytes }, typeof(MonoBehaviour));
+        string ret = string.Empty;
+        for (int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.GetProperty(hash, "Length"))); i = (checked(i + 1)))
         {
-            text = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", text, RuntimeServices.Invoke(RuntimeServices.Invoke(typeof(System.Convert), "ToString", new object[2] { RuntimeServices.GetSlice(obj2, string.Empty, new object[1] { i }), 16 }), "PadLeft", new object[2] { 2, "0"[0] })), typeof(string));
+            ret = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", ret, RuntimeServices.Invoke(RuntimeServices.Invoke(typeof(System.Convert), "ToString", new object[2] { RuntimeServices.GetSlice(hash, string.Empty, new object[1] { i }), 16 }), "PadLeft", new object[2] { 2, "0"[0] })), typeof(string));
         }
-        return text.PadLeft(32, "0"[0]);
+        return ret.PadLeft(32, "0"[0]);
     }
 
     public virtual IEnumerator postScore(object name, object score, object mode)

@@ -61,11 +61,11 @@ public class ExplosionManager : MonoBehaviour
 	public virtual void Awake()
 	{
 		pLife = particleEmitter.minEnergy;
-		int num = 0;
-		while (num < turtleCount)
+		int i = 0;
+		while (i < turtleCount)
 		{
 			SpawnTurtle(transform.position, turtleDirection, tutleDirectionRndAngle, checked((int)(turtleCount * turtleCountMulti)), turtleForce, 1, turtleLife + Random.Range(turtleLifeRndPct * -1f, turtleLifeRndPct));
-			num++;
+			i++;
 		}
 		StartCoroutine(CheckParticles());
 	}
@@ -76,13 +76,13 @@ public class ExplosionManager : MonoBehaviour
 
 	public virtual void Burst(Vector3 _pos, int _pCount, float _lifeFactor)
 	{
-		int num = 0;
-		while (num < _pCount)
+		int i = 0;
+		while (i < _pCount)
 		{
 			Vector3 velocity = new Vector3(Random.Range(1f * -1f, 1f), Random.Range(1f * -1f, 1f), Random.Range(1f * -1f, 1f)).normalized * _lifeFactor * 0.2f;
-			float num2 = Random.Range(pSizeMin, pSizeMax) * (_lifeFactor + 0.2f);
-			particleEmitter.Emit(_pos, velocity, num2, pLife, Color.white);
-			num++;
+			float size = Random.Range(pSizeMin, pSizeMax) * (_lifeFactor + 0.2f);
+			particleEmitter.Emit(_pos, velocity, size, pLife, Color.white);
+			i++;
 		}
 	}
 
@@ -98,12 +98,12 @@ public class ExplosionManager : MonoBehaviour
 
 	public virtual void SpawnTurtle(Vector3 _pos, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _ri, float _life)
 	{
-		GameObject gameObject = new GameObject(RuntimeServices.op_Addition("turtle", turtleIndex));
-		gameObject.transform.position = _pos;
-		gameObject.AddComponent(typeof(Rigidbody));
-		gameObject.rigidbody.drag = 0.5f;
-		gameObject.rigidbody.useGravity = false;
-		StartCoroutine(InitTurtle(gameObject, _dir, _dirRnd, _childCount, _force, _ri, _life));
+		GameObject turtle = new GameObject(RuntimeServices.op_Addition("turtle", turtleIndex));
+		turtle.transform.position = _pos;
+		turtle.AddComponent(typeof(Rigidbody));
+		turtle.rigidbody.drag = 0.5f;
+		turtle.rigidbody.useGravity = false;
+		StartCoroutine(InitTurtle(turtle, _dir, _dirRnd, _childCount, _force, _ri, _life));
 		turtleIndex = checked(turtleIndex + 1);
 	}
 

@@ -62,29 +62,29 @@ public class FriendRecommend : MonoBehaviour
 
     public static string Md5Sum(object strToEncrypt)
     {
-        UTF8Encoding uTF8Encoding = new UTF8Encoding();
-        object obj = UnityRuntimeServices.Invoke(uTF8Encoding, "GetBytes", new object[1] { strToEncrypt }, typeof(MonoBehaviour));
-        MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-        object obj2 = UnityRuntimeServices.Invoke(mD5CryptoServiceProvider, "ComputeHash", new object[1] { obj }, typeof(MonoBehaviour));
-        string text = string.Empty;
-        for (int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.GetProperty(obj2, "Length"))); i = (checked(i + 1)))
+        UTF8Encoding encoding = new UTF8Encoding();
+        object bytes = UnityRuntimeServices.Invoke(encoding, "GetBytes", new object[1] { strToEncrypt }, typeof(MonoBehaviour));
+        MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+        object hash = UnityRuntimeServices.Invoke(md5, "ComputeHash", new object[1] { bytes }, typeof(MonoBehaviour));
+        string ret = string.Empty;
+        for (int i = 0; RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", i, RuntimeServices.GetProperty(hash, "Length"))); i = (checked(i + 1)))
         {
-            text = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", text, RuntimeServices.Invoke(RuntimeServices.Invoke(typeof(System.Convert), "ToString", new object[2] { RuntimeServices.GetSlice(obj2, string.Empty, new object[1] { i }), 16 }), "PadLeft", new object[2] { 2, "0"[0] })), typeof(string));
+            ret = (string) RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", ret, RuntimeServices.Invoke(RuntimeServices.Invoke(typeof(System.Convert), "ToString", new object[2] { RuntimeServices.GetSlice(hash, string.Empty, new object[1] { i }), 16 }), "PadLeft", new object[2] { 2, "0"[0] })), typeof(string));
         }
-        return text.PadLeft(32, "0"[0]);
+        return ret.PadLeft(32, "0"[0]);
     }
 
     public virtual IEnumerator Email(object to, object from, object name)
     {
         {
             string key = Md5Sum(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", to, from), name), this.secretKey));
-            UnityEngine.WWWForm newPF = new UnityEngine.WWWForm();
-            UnityRuntimeServices.Invoke(newPF, "AddField", new object[2] { "toEmail", to }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(newPF, "AddField", new object[2] { "fromEmail", from }, typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(newPF, "AddField", new object[2] { "name", name }, typeof(MonoBehaviour));
-            newPF.AddField("hash", key);
-            newPF.AddField("language", Manager.instance.GetLanguage());
-            this.send_email = new UnityEngine.WWW(this.email_url, newPF);
+            UnityEngine.WWWForm form = new UnityEngine.WWWForm();
+            UnityRuntimeServices.Invoke(form, "AddField", new object[2] { "toEmail", to }, typeof(MonoBehaviour));
+            UnityRuntimeServices.Invoke(form, "AddField", new object[2] { "fromEmail", from }, typeof(MonoBehaviour));
+            UnityRuntimeServices.Invoke(form, "AddField", new object[2] { "name", name }, typeof(MonoBehaviour));
+            form.AddField("hash", key);
+            form.AddField("language", Manager.instance.GetLanguage());
+            this.send_email = new UnityEngine.WWW(this.email_url, form);
             yield return this.send_email;
             MonoBehaviour.print(RuntimeServices.GetProperty(this.send_email, "data"));
             this.menuScript = "HighScores";

@@ -27,9 +27,8 @@ public class MoveTankInFrontOfCamera : MonoBehaviour
 		driveMode = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
 		if (RuntimeServices.EqualityOperator(driveMode, true))
 		{
-			float num = 0.32f;
 			Vector3 localPosition = transform.localPosition;
-			localPosition.z = num;
+			localPosition.z = 0.32f;
 			transform.localPosition = localPosition;
 		}
 	}

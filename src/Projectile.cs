@@ -13,10 +13,10 @@ public class Projectile : MonoBehaviour
         GameObject[] projectiles = GameObject.FindGameObjectsWithTag("Projectile");
 
         // Projectiles ignore one another so shells fired together do not collide in the air.
-        foreach (GameObject ua in projectiles)
+        foreach (GameObject other in projectiles)
         {
-            if ((ua.collider) && (ua.collider != collider))
-                Physics.IgnoreCollision(ua.collider, gameObject.collider);
+            if ((other.collider) && (other.collider != collider))
+                Physics.IgnoreCollision(other.collider, gameObject.collider);
         }
 
     }

@@ -38,8 +38,8 @@ public class SmoothRandomPosition : MonoBehaviour
 
 	public virtual void Update()
 	{
-		object property = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
-		if (RuntimeServices.ToBool(RuntimeServices.GetProperty(counter, "ShakeCamera")) && RuntimeServices.EqualityOperator(property, false))
+		object driveMode = RuntimeServices.GetProperty(FindObjectOfType(typeof(LaunchProjectileMouse)), "driveMode");
+		if (RuntimeServices.ToBool(RuntimeServices.GetProperty(counter, "ShakeCamera")) && RuntimeServices.EqualityOperator(driveMode, false))
 		{
 			Shake();
 		}

@@ -63,8 +63,8 @@ public class TurtleManager : MonoBehaviour
 			{
 				KillMe();
 			}
-			float num = ((cCount <= 0) ? (life / lifeMax) : 1f);
-			expMgr.Burst(transform.position, 2, Mathf.Clamp01(num));
+			float lifeFactor = ((cCount <= 0) ? (life / lifeMax) : 1f);
+			expMgr.Burst(transform.position, 2, Mathf.Clamp01(lifeFactor));
 		}
 	}
 
@@ -74,8 +74,8 @@ public class TurtleManager : MonoBehaviour
 		{
 			for (int i = 0; i < cCount; i++)
 			{
-				float num = (expMgr.turtleLife + Random.Range(expMgr.turtleLifeRndPct * -1f, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
-				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(cCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(ri + 1), num);
+				float childLife = (expMgr.turtleLife + Random.Range(expMgr.turtleLifeRndPct * -1f, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
+				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(cCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(ri + 1), childLife);
 			}
 		}
 		Destroy(gameObject);

@@ -27,12 +27,12 @@ public class VehicleExplode : MonoBehaviour
 		this.rigidbody.mass = 10f;
 		Destroy(GetComponent(typeof(RotateTurret)));
 		GameObject[] taggedArray = GameObject.FindGameObjectsWithTag("Turret");
-		foreach (GameObject ua in taggedArray)
+		foreach (GameObject turret in taggedArray)
 		{
 			bool hasCollider = this.collider != null;
 			if (hasCollider)
 			{
-				Physics.IgnoreCollision(this.collider, ua.collider);
+				Physics.IgnoreCollision(this.collider, turret.collider);
 			}
 		}
 		// Debris lasts at most two seconds.
