@@ -80,8 +80,7 @@ public class CreditsMenu : UnityEngine.MonoBehaviour
 		bool backButton = UnityEngine.GUILayout.Button(Lab.BackButton(), UnityEngine.GUILayout.Width(buttonWidth));
 		bool canBuy = false;
 		// The buy button and label appear only on the OSXDashboardPlayer platform.
-		UnityEngine.RuntimePlatform inWebPlayer = UnityEngine.RuntimePlatform.OSXDashboardPlayer;
-		if(UnityEngine.Application.platform == inWebPlayer)
+		if(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXDashboardPlayer)
 		{
 			canBuy = UnityEngine.GUILayout.Button(Lab.BuyButton());
 			UnityEngine.GUILayout.Label(Lab.BuyLabel());

@@ -213,7 +213,7 @@ public class ExclusiveScores : MonoBehaviour
         GUILayout.BeginArea(new UnityEngine.Rect(270f, 10f, 250f, 150f));
 
         bool phsButton = GUILayout.Button(manager.PostScoresTitle(), new GUILayoutOption[0]);
-        bool facebookButton = GUILayout.Button(manager.PostYourScoreOnTwitterLabel(), new GUILayoutOption[0]);
+        bool twitterButton = GUILayout.Button(manager.PostYourScoreOnTwitterLabel(), new GUILayoutOption[0]);
         bool recommendButton = GUILayout.Button(manager.RecommendButton(),new GUILayoutOption[0]);
         bool standardScoresButton;
         if ((Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.OSXPlayer) || Application.platform == RuntimePlatform.OSXEditor)
@@ -234,7 +234,7 @@ public class ExclusiveScores : MonoBehaviour
             this.menuScript = "PostHighScore";
             this.canSlideOut = true;
         }
-        if (facebookButton)
+        if (twitterButton)
         {
             this.menuScript = "TwitterPost";
             this.canSlideOut = true;

@@ -96,22 +96,22 @@ public class ExplosionManager : MonoBehaviour
 		Destroy(gameObject);
 	}
 
-	public virtual void SpawnTurtle(Vector3 _pos, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _ri, float _life)
+	public virtual void SpawnTurtle(Vector3 _pos, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _recursion, float _life)
 	{
 		GameObject turtle = new GameObject(RuntimeServices.op_Addition("turtle", turtleIndex));
 		turtle.transform.position = _pos;
 		turtle.AddComponent(typeof(Rigidbody));
 		turtle.rigidbody.drag = 0.5f;
 		turtle.rigidbody.useGravity = false;
-		StartCoroutine(InitTurtle(turtle, _dir, _dirRnd, _childCount, _force, _ri, _life));
+		StartCoroutine(InitTurtle(turtle, _dir, _dirRnd, _childCount, _force, _recursion, _life));
 		turtleIndex = checked(turtleIndex + 1);
 	}
 
-	public virtual IEnumerator InitTurtle(GameObject _turtle, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _ri, float _life)
+	public virtual IEnumerator InitTurtle(GameObject _turtle, Vector3 _dir, float _dirRnd, int _childCount, float _force, int _recursion, float _life)
 	{
 		yield return null;
 		TurtleManager turtleManager = (TurtleManager)_turtle.AddComponent("TurtleManager");
-		turtleManager.Init((ExplosionManager)transform.GetComponent("ExplosionManager"), _childCount, _life, _dir, _dirRnd, _force, _ri);
+		turtleManager.Init((ExplosionManager)transform.GetComponent("ExplosionManager"), _childCount, _life, _dir, _dirRnd, _force, _recursion);
 	}
 
 	public virtual void Main()

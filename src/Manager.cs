@@ -803,7 +803,7 @@ public class Manager : MonoBehaviour
 		}
 	}
 
-	public virtual string HunsDescriptsionLabel()
+	public virtual string HunsDescriptionLabel()
 	{
 		if (curLanguage == "english")
 		{

@@ -79,7 +79,7 @@ public class PlayMenu : UnityEngine.MonoBehaviour
 		bool classicButton = UnityEngine.GUILayout.Button(Lab.PlayClassicButton(), UnityEngine.GUILayout.Width(buttonWidth));
 		UnityEngine.GUILayout.EndHorizontal();
 		UnityEngine.GUILayout.Label(Lab.GameModesLabel());
-		UnityEngine.GUILayout.Label(Lab.HunsDescriptsionLabel());
+		UnityEngine.GUILayout.Label(Lab.HunsDescriptionLabel());
 		UnityEngine.GUILayout.Label(Lab.ClassicDescriptionLabel());
 		bool backButton = UnityEngine.GUILayout.Button(Lab.BackButton(), UnityEngine.GUILayout.Width(buttonWidth));
 		// The instructions are too wide to share the screen with the logo; their Back brings it back.

@@ -5,22 +5,22 @@ using UnityEngine;
 public class RotateTurret : MonoBehaviour
 {
 	public float rate = 5f;
-	private int Rotation1;
-	private int Rotation2;
+	private int minAngle;
+	private int swingAngle;
 	public bool notTankTurret = false;
 
 	public void Start()
 	{
-		// The y angle swings back and forth between Rotation1 and Rotation1 + Rotation2; for -30
+		// The y angle swings back and forth between minAngle and minAngle + swingAngle; for -30
 		// and 65, that is -30 to 35 degrees.
-		Rotation1 = UnityEngine.Random.Range(-5, -60);
-		Rotation2 = UnityEngine.Random.Range(60, 70);
+		minAngle = UnityEngine.Random.Range(-5, -60);
+		swingAngle = UnityEngine.Random.Range(60, 70);
 	}
 
 	public void FixedUpdate()
 	{
-		// PingPong runs from 0 to Rotation2, and Rotation1 is then added to it.
-		float val = Mathf.PingPong(Time.time * rate, Rotation2) - (-1 * Rotation1);
+		// PingPong runs from 0 to swingAngle, and minAngle is then added to it.
+		float val = Mathf.PingPong(Time.time * rate, swingAngle) - (-1 * minAngle);
 		Vector3 setVal = transform.localEulerAngles;
 		setVal.y = val;
 		transform.localEulerAngles = setVal;

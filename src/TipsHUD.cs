@@ -113,7 +113,7 @@ public class TipsHUD : UnityEngine.MonoBehaviour
 		}
 		else if (messages.length != 0)
 		{
-			RemoveLastMessage();
+			RemoveFirstMessage();
 		}
 	}
 
@@ -127,10 +127,9 @@ public class TipsHUD : UnityEngine.MonoBehaviour
 		messages.Add(t);
 	}
 
-	public virtual void RemoveLastMessage()
+	public virtual void RemoveFirstMessage()
 	{
-		// Despite its name, this removes the oldest tip at index 0, which is the one being drawn.
-		// The queue is first in, first out.
+		// The oldest tip, at index 0, is the one being drawn: the queue is first in, first out.
 		messages.RemoveAt(0);
 		m_TimeStamp = UnityEngine.Time.time;
 	}

@@ -19,29 +19,29 @@ public class TurtleManager : MonoBehaviour
 
 	private bool init;
 
-	private int cCount;
+	private int childCount;
 
 	private float force;
 
 	private float dirRnd;
 
-	private int ri;
+	private int recursion;
 
 	public TurtleManager()
 	{
 		init = false;
 	}
 
-	public virtual void Init(ExplosionManager _expMgr, int _childCount, float _life, Vector3 _dir, float _dirRnd, float _force, int _ri)
+	public virtual void Init(ExplosionManager _expMgr, int _childCount, float _life, Vector3 _dir, float _dirRnd, float _force, int _recursion)
 	{
-		cCount = ((_childCount <= 1) ? 0 : _childCount);
+		childCount = ((_childCount <= 1) ? 0 : _childCount);
 		expMgr = _expMgr;
 		life = _life;
 		lifeMax = _life;
 		force = _force;
 		dirRnd = _dirRnd;
 		startPos = transform.position;
-		ri = _ri;
+		recursion = _recursion;
 		transform.forward = _dir;
 		transform.Rotate(0f, 0f, Random.value * 360f, Space.Self);
 		transform.Rotate(Random.value * _dirRnd, 0f, 0f, Space.Self);
@@ -63,19 +63,19 @@ public class TurtleManager : MonoBehaviour
 			{
 				KillMe();
 			}
-			float lifeFactor = ((cCount <= 0) ? (life / lifeMax) : 1f);
+			float lifeFactor = ((childCount <= 0) ? (life / lifeMax) : 1f);
 			expMgr.Burst(transform.position, 2, Mathf.Clamp01(lifeFactor));
 		}
 	}
 
 	public virtual void KillMe()
 	{
-		if (ri < expMgr.maxRecursions)
+		if (recursion < expMgr.maxRecursions)
 		{
-			for (int i = 0; i < cCount; i++)
+			for (int i = 0; i < childCount; i++)
 			{
 				float childLife = (expMgr.turtleLife + Random.Range(expMgr.turtleLifeRndPct * -1f, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
-				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(cCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(ri + 1), childLife);
+				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(childCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(recursion + 1), childLife);
 			}
 		}
 		Destroy(gameObject);

@@ -54,7 +54,7 @@ public class MenuTests
 		Play.Click("Play!", 1.5f);
 		Assert.Equal("PlayMenu", Panels());
 		Manager labels = Manager.instance;
-		Assert.True(Play.Shows("Select A Game Mode") && Play.Shows("Game Modes: ") && Play.Shows(labels.HunsDescriptsionLabel()) && Play.Shows(labels.ClassicDescriptionLabel()));
+		Assert.True(Play.Shows("Select A Game Mode") && Play.Shows("Game Modes: ") && Play.Shows(labels.HunsDescriptionLabel()) && Play.Shows(labels.ClassicDescriptionLabel()));
 		foreach ((string button, Type instructions, string description) in new[] { ("Stop The Huns!", typeof(HunsInstructions), labels.HunsWeaponsDescriptionLabel()), ("Open Fire Classic", typeof(ClassicInstructions), labels.ClassicWeaponsDescriptionLabel()) })
 		{
 			Play.Click(button, 1.5f);
