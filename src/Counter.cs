@@ -328,7 +328,7 @@ public class Counter : MonoBehaviour
 	/// </summary>
 	public virtual void CheckForExplosions()
 	{
-		if (!(Time.time - m_ExplosionTimeStamp < (float)explosionWaitTime))
+		if (!(Time.time - m_ExplosionTimeStamp < explosionWaitTime))
 		{
 			m_ExplosionTimeStamp = Time.time;
 			RemoveBonus();
@@ -344,7 +344,7 @@ public class Counter : MonoBehaviour
 		// wave 3, which is when mines start to be granted.
 		if (!isMenu && !classicMode)
 		{
-			GUI.Box(new Rect(0f, 0f, (float)Screen.width, 70f), string.Empty);
+			GUI.Box(new Rect(0f, 0f, Screen.width, 70f), string.Empty);
 			GUI.BeginGroup(new Rect(20f, 2f, 487f, 45f));
 			GUILayout.BeginHorizontal(GUILayout.MaxWidth(390f), GUILayout.ExpandWidth(true));
 			GUILayout.Label(Boo.Lang.Runtime.RuntimeServices.op_Addition(manager.NumHealthLabel(), health.ToString()), new GUILayoutOption[] {  });
@@ -363,7 +363,7 @@ public class Counter : MonoBehaviour
 			{
 				if (playerCheated)
 				{
-					GUI.Label(new Rect(Screen.width / 3.5f, (float)(Screen.height / 2), 300f, 50f), "You cheated! No highscores for you!");
+					GUI.Label(new Rect(Screen.width / 3.5f, Screen.height / 2, 300f, 50f), "You cheated! No highscores for you!");
 				}
 				else
 				{
@@ -389,8 +389,8 @@ public class Counter : MonoBehaviour
 			{
 				sliderPos -= 3;
 			}
-			GUI.DrawTexture(new Rect((float)(Screen.width - 210), 10f, 200f, 10f), sliderBackground, ScaleMode.StretchToFill);
-			GUI.DrawTexture(new Rect((float)sliderPos, 7f, 32f, 16f), slider, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(Screen.width - 210, 10f, 200f, 10f), sliderBackground, ScaleMode.StretchToFill);
+			GUI.DrawTexture(new Rect(sliderPos, 7f, 32f, 16f), slider, ScaleMode.StretchToFill);
 		}
 	}
 

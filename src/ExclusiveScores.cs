@@ -41,8 +41,8 @@ public class ExclusiveScores : MonoBehaviour
     public int slideSpeed = 12;
     public int buttonWidth = 200;
     public int labelWidth = 550;
-    private int xPos = ((int) Screen.width) + 1;
-    private int xPos2 = (checked(((int) Screen.width) + 1));
+    private int xPos = Screen.width + 1;
+    private int xPos2 = (checked(Screen.width + 1));
     private string menuScript = string.Empty;
     private bool canSlideOut = false;
     private object logoDisplay;
@@ -130,21 +130,21 @@ public class ExclusiveScores : MonoBehaviour
 
     public virtual void SlideIn()
     {
-        if (((float)this.xPos) > 10f)
+        if (this.xPos > 10f)
         {
-            this.xPos = (int) ((float)this.xPos - this.slideSpeed);
+            this.xPos = this.xPos - this.slideSpeed;
         }
-        if (((float)this.xPos2) > 10f)
+        if (this.xPos2 > 10f)
         {
-            this.xPos2 = (int) (this.xPos2 - this.slideSpeed);
+            this.xPos2 = this.xPos2 - this.slideSpeed;
         }
     }
 
     public virtual void SlideOut()
     {
-        if (((float)this.xPos) > (checked(this.buttonWidth + this.labelWidth + 1) * -1))
+        if (this.xPos > (checked(this.buttonWidth + this.labelWidth + 1) * -1))
         {
-            this.xPos = (int) (this.xPos - this.slideSpeed);
+            this.xPos = this.xPos - this.slideSpeed;
         }
         else
         {
@@ -172,7 +172,7 @@ public class ExclusiveScores : MonoBehaviour
         manager = Manager.instance;
         GUI.skin = this.theSkin;
         /*Background and group*/
-        GUI.BeginGroup(new UnityEngine.Rect((float)this.xPos, (float)((UnityEngine.Screen.height - 155) / 2), (float)770, (float)180));
+        GUI.BeginGroup(new UnityEngine.Rect(this.xPos, (UnityEngine.Screen.height - 155) / 2, 770, 180));
         GUILayout.BeginArea(new UnityEngine.Rect(0f, 5f, 300f, 175f));
 
 

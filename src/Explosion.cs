@@ -22,7 +22,7 @@ public class Explosion : MonoBehaviour
 	{
 		float forceAnimation = 0.5f;
 		// Stops early if the body is destroyed in the meantime.
-		while (forceAnimation > 0f && (bool)body)
+		while (forceAnimation > 0f && body)
 		{
 			Vector3 explosionPos = this.transform.position;
 			Vector3 objectPos = body.transform.position;

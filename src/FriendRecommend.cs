@@ -23,7 +23,7 @@ public class FriendRecommend : MonoBehaviour
     private string toString = string.Empty;
     private string email_url = "http://games.scoreserver.example/openfiregold/server-side-scripts/email-recommend.php";
     public GUISkin theSkin;
-    private int xPos = ((int) Screen.width) + 1;
+    private int xPos = Screen.width + 1;
     private bool hasAttachedScript = false;
     public int slideSpeed = 12;
     public int buttonWidth = 200;
@@ -43,16 +43,16 @@ public class FriendRecommend : MonoBehaviour
 
     public virtual void SlideIn()
     {
-        if (((float) this.xPos) > (checked(((int) Screen.width) - this.buttonWidth) / 2))
+        if (this.xPos > (checked(Screen.width - this.buttonWidth) / 2))
         {
-            this.xPos = (int) ((float) this.xPos - this.slideSpeed);
+            this.xPos = this.xPos - this.slideSpeed;
         }
     }
     public virtual void SlideOut()
     {
-        if (((float) this.xPos) > (checked(this.buttonWidth + 200) * -1))
+        if (this.xPos > (checked(this.buttonWidth + 200) * -1))
         {
-            this.xPos = (int) ((float) this.xPos - this.slideSpeed);
+            this.xPos = this.xPos - this.slideSpeed;
         }
         else
         {
@@ -113,10 +113,10 @@ public class FriendRecommend : MonoBehaviour
         Manager manager = Manager.instance;
         
         GUI.skin = this.theSkin;
-        GUI.BeginGroup(new UnityEngine.Rect((float)this.xPos, (float)((UnityEngine.Screen.height - 140) / 2), (float)601, (float)150));
+        GUI.BeginGroup(new UnityEngine.Rect(this.xPos, (UnityEngine.Screen.height - 140) / 2, 601, 150));
 
 
-        GUILayout.BeginHorizontal( new GUILayoutOption[1]{GUILayout.Width((float)this.buttonWidth)});
+        GUILayout.BeginHorizontal( new GUILayoutOption[1]{GUILayout.Width(this.buttonWidth)});
         GUILayout.BeginVertical(new GUILayoutOption[1]{GUILayout.Width(100f)});
         GUILayout.Label(manager.RecommendLabel(), new GUILayoutOption[1]{GUILayout.Width(160f)});
         GUILayout.Label(manager.RecommendNameLabel(), new GUILayoutOption[0]);

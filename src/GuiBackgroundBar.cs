@@ -18,8 +18,8 @@ using Boo.Lang.Runtime;
         public virtual void OnGUI()
         {
             GUI.skin = this.theSkin;
-            GUI.Label(new UnityEngine.Rect((float)((UnityEngine.Screen.width - 60)), (float)5, (float)200, (float)20), Manager.softwareVersion);
-            GUI.Box(new UnityEngine.Rect((float)0, (float)((UnityEngine.Screen.height - 150) / 2), (float)UnityEngine.Screen.width, (float)190), string.Empty);
+            GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 60, 5, 200, 20), Manager.softwareVersion);
+            GUI.Box(new UnityEngine.Rect(0, (UnityEngine.Screen.height - 150) / 2, UnityEngine.Screen.width, 190), string.Empty);
         }
 
         public virtual void LateUpdate()

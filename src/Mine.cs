@@ -17,7 +17,7 @@ public class Mine : MonoBehaviour
 		GameObject go = GameObject.FindWithTag("Static Stuff");
 		// Keeps the mine from colliding with the static scenery; needs an object tagged "Static
 		// Stuff" to exist.
-		Physics.IgnoreCollision(go.gameObject.collider, GetComponent(typeof(Collider)) as Collider);
+		Physics.IgnoreCollision(go.collider, GetComponent(typeof(Collider)) as Collider);
 		
 		StartCoroutine(Wait());
 	}

@@ -23,7 +23,7 @@ public class MineExplosion : MonoBehaviour
         position.y = y;
         targetTransform.position = position;
         target.transform.DetachChildren();
-        Destroy(target.gameObject);
+        Destroy(target);
     }
 
     public IEnumerator Start()
@@ -54,7 +54,7 @@ public class MineExplosion : MonoBehaviour
                         Destroy(hit[i].gameObject.GetComponent(typeof(VehicleMove)));
                         Destroy(hit[i].rigidbody);
                         hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
-                        Destroy(hit[i].gameObject.GetComponent(typeof(Collider)) as Collider);
+                        Destroy(hit[i].gameObject.GetComponent(typeof(Collider)));
                         StartCoroutine(BlowUp(hit[i].gameObject));
                     }
                 }
@@ -70,7 +70,7 @@ public class MineExplosion : MonoBehaviour
                     Destroy(hit[i].gameObject.GetComponent(typeof(VehicleMove)));
                     Destroy(hit[i].rigidbody);
                     hit[i].gameObject.BroadcastMessage("RemoveTreadScrolling");
-                    Destroy(hit[i].gameObject.GetComponent(typeof(Collider)) as Collider);
+                    Destroy(hit[i].gameObject.GetComponent(typeof(Collider)));
                     StartCoroutine(BlowUp(hit[i].gameObject));
                 }
             }

@@ -16,7 +16,7 @@ public class Signature : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         // Centres a 300-pixel-wide label: on an 800-pixel screen x is 250.
-        UnityEngine.GUI.Label(new UnityEngine.Rect((float)(checked(UnityEngine.Screen.width - 300) / 2), 200, 300, 100), "Open Fire Gold: Signature Edition");
+        UnityEngine.GUI.Label(new UnityEngine.Rect(checked(UnityEngine.Screen.width - 300) / 2, 200, 300, 100), "Open Fire Gold: Signature Edition");
 
     }
 

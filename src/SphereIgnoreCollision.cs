@@ -14,7 +14,7 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
         int partCount;
         // Objects without a collider are skipped, so IgnoreCollision never receives a null
         // collider.
-        for (partCount = ((System.Array)parts).Length; partIndex < partCount; partIndex = checked(partIndex + 1))
+        for (partCount = parts.Length; partIndex < partCount; partIndex = checked(partIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(parts[partIndex].collider))
           {
             UnityEngine.Physics.IgnoreCollision((UnityEngine.Collider)Boo.Lang.Runtime.RuntimeServices.Coerce(
@@ -27,7 +27,7 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
         int tankIndex = 0;
         UnityEngine.GameObject[] tanks = found;
         int tankCount;
-        for (tankCount = ((System.Array)tanks).Length; tankIndex < tankCount; tankIndex = checked(tankIndex + 1))
+        for (tankCount = tanks.Length; tankIndex < tankCount; tankIndex = checked(tankIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(tanks[tankIndex].collider))
           {
             UnityEngine.Physics.IgnoreCollision((UnityEngine.Collider)Boo.Lang.Runtime.RuntimeServices.Coerce(
@@ -39,7 +39,7 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
         int truckIndex = 0;
         UnityEngine.GameObject[] trucks = found;
         int truckCount;
-        for (truckCount = ((System.Array)trucks).Length; truckIndex < truckCount; truckIndex = checked(truckIndex + 1))
+        for (truckCount = trucks.Length; truckIndex < truckCount; truckIndex = checked(truckIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(trucks[truckIndex].collider))
           {
             UnityEngine.Physics.IgnoreCollision((UnityEngine.Collider)Boo.Lang.Runtime.RuntimeServices.Coerce(
@@ -50,7 +50,7 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
         found = UnityEngine.GameObject.FindGameObjectsWithTag("Boss Tank");
         int bossIndex = 0;
         UnityEngine.GameObject[] bossTanks = found;
-        for (int bossCount = ((System.Array)bossTanks).Length; bossIndex < bossCount; bossIndex = checked(bossIndex + 1))
+        for (int bossCount = bossTanks.Length; bossIndex < bossCount; bossIndex = checked(bossIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(bossTanks[bossIndex].collider))
           {
             UnityEngine.Physics.IgnoreCollision((UnityEngine.Collider)Boo.Lang.Runtime.RuntimeServices.Coerce(

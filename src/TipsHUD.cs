@@ -139,7 +139,7 @@ public class TipsHUD : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.skin = TheSkin;
 		// The empty box is drawn even with no tips, at yPos, which starts at the screen height and
 		// so just below the visible area.
-		UnityEngine.GUI.Box(new UnityEngine.Rect(0, (float)yPos, (float)UnityEngine.Screen.width, tipsHeight), string.Empty);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(0, yPos, UnityEngine.Screen.width, tipsHeight), string.Empty);
 		if (messages.length != 0)
 		{
 			// Only the front tip is drawn, and it sits five pixels above the top of the box.

@@ -103,7 +103,7 @@ public class Turret : UnityEngine.MonoBehaviour
               );
               partIndex = 0;
               parts = UnityEngine.GameObject.FindGameObjectsWithTag("Parts");
-              for (partCount = ((System.Array)parts).Length; partIndex < partCount; partIndex = checked(partIndex + 1))
+              for (partCount = parts.Length; partIndex < partCount; partIndex = checked(partIndex + 1))
                 if (Boo.Lang.Runtime.RuntimeServices.ToBool(parts[partIndex].collider))
                 {
                   UnityEngine.Physics.IgnoreCollision((UnityEngine.Collider)Boo.Lang.Runtime.RuntimeServices.Coerce(

@@ -31,10 +31,10 @@ public class TurretSpawn : UnityEngine.MonoBehaviour
 
             UnityEngine.Transform[] spots = children;
             // Picks a random spot; a spot may be picked again, so free spots can be missed.
-            UnityEngine.Transform spot = spots[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex((System.Array)spots, UnityEngine.Random.Range(0,
+            UnityEngine.Transform spot = spots[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(spots, UnityEngine.Random.Range(0,
                         UnityScript.Lang.Extensions.get_length(children)))];
             object occupied;
-            occupied = UnityScript.Lang.UnityRuntimeServices.Invoke(((UnityEngine.Component)spot).GetComponent(typeof(TurretPosChecker)),
+            occupied = UnityScript.Lang.UnityRuntimeServices.Invoke(spot.GetComponent(typeof(TurretPosChecker)),
                         "IsActive",
                         new object[0],
                         typeof(UnityEngine.MonoBehaviour));
@@ -43,7 +43,7 @@ public class TurretSpawn : UnityEngine.MonoBehaviour
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(occupied, false))
               {
                 object turret;
-                turret = UnityEngine.Object.Instantiate(turretGameObject, ((UnityEngine.Component)spot).transform.position, ((UnityEngine.Component)spot).transform.rotation);
+                turret = UnityEngine.Object.Instantiate(turretGameObject, spot.transform.position, spot.transform.rotation);
                 UnityEngine.Transform spawnTransform = transform;
                 object turretTransform = Boo.Lang.Runtime.RuntimeServices.GetProperty(turret, "transform");
                 Boo.Lang.Runtime.RuntimeServices.SetProperty(turretTransform, "parent", spawnTransform);

@@ -17,7 +17,7 @@ public class TurretTrigger : UnityEngine.MonoBehaviour
                 Boo.Lang.Runtime.RuntimeServices.GetProperty(
                 Boo.Lang.Runtime.RuntimeServices.GetProperty(hitMe, "gameObject"), "tag"), "Supply Truck"))
           {
-            ((UnityEngine.Component)transform.parent).gameObject.SendMessage("FireAtPos",
+            transform.parent.gameObject.SendMessage("FireAtPos",
                 Boo.Lang.Runtime.RuntimeServices.GetProperty(
                 Boo.Lang.Runtime.RuntimeServices.GetProperty(hitMe, "transform"),
                         "position"));

@@ -14,7 +14,7 @@ public class VehicleExplode : MonoBehaviour
 		bool hasCollider = (bool)this.collider;
 		if (hasCollider)
 		{
-			Physics.IgnoreCollision(tagged.gameObject.collider, this.collider);
+			Physics.IgnoreCollision(tagged.collider, this.collider);
 		}
 	}
 	}

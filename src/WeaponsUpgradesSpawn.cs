@@ -20,7 +20,7 @@ public class WeaponsUpgradesSpawn : UnityEngine.MonoBehaviour
             m_TimeStamp = UnityEngine.Time.time;
             // Random.Range with ints excludes the upper bound, so any index from 0 to length minus
             // 1 can be picked.
-            upgradeChoice = (object)UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(upgrades));
+            upgradeChoice = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(upgrades));
             UnityEngine.GameObject[] choices;
             object upgrade;
             choices = upgrades;
