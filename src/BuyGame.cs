@@ -78,15 +78,9 @@ public class BuyGame : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(xPos, checked(UnityEngine.Screen.height - 125) / 2, 500, 220));
 		UnityEngine.GUILayout.BeginVertical(UnityEngine.GUILayout.Width(buttonWidth));
 		UnityEngine.GUILayout.Label(Lab.WindowsBuyLabel());
-		bool platformChecker;
 		// On a web player the quit button is hidden, because the purchase prompt is the only way
 		// out of it.
-		platformChecker = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXWebPlayer;
-		if (!platformChecker)
-		{
-			platformChecker = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsWebPlayer;
-		}
-		bool isWeb = platformChecker;
+		bool isWeb = UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXWebPlayer || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsWebPlayer;
 		if (UnityEngine.GUILayout.Button(Lab.BuyButton(), UnityEngine.GUILayout.Width(300)))
 		{
 			UnityEngine.Application.OpenURL("http://games.example/openfiregold");

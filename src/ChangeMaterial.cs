@@ -22,12 +22,10 @@ public class ChangeMaterial : MonoBehaviour {
 	public void Update()
 	{
 		// Alternates between the two materials every blinkTime seconds, starting with material1.
-		bool blinkDue = Time.time >= this.nextBlink;
-		if (blinkDue)
+		if (Time.time >= this.nextBlink)
 		{
 			this.nextBlink = Time.time + this.blinkTime;
-			bool useFirst = this.switchTexture;
-			if (useFirst)
+			if (this.switchTexture)
 			{
 				// sharedMaterial changes the asset for every renderer that uses it, not just this
 				// one.

@@ -49,14 +49,10 @@ public class Explosion : MonoBehaviour
 	/// </summary>
 	public IEnumerator Main()
 	{
-		Collider[] inRange;
-		inRange = Physics.OverlapSphere(this.transform.position, this.explosionRadius);
-		int i = 0;
-		int j = inRange.Length;
-		for (; i < j; i++)
+		Collider[] inRange = Physics.OverlapSphere(this.transform.position, this.explosionRadius);
+		for (int i = 0; i < inRange.Length; i++)
 		{
-			bool hasBody = (bool)inRange[i].rigidbody;
-			if (hasBody)
+			if (inRange[i].rigidbody)
 			{
 				this.StartCoroutine("ApplyForce", inRange[i].rigidbody);
 			}

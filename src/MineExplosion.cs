@@ -17,11 +17,9 @@ public class MineExplosion : MonoBehaviour
         GameObject target = @object as GameObject;
         yield return new WaitForSeconds(1);
         target.BroadcastMessage("Explode", 0.5f);
-        var y = (target.transform.position.y + 0.5f);
-        Transform targetTransform = target.transform;
-        Vector3 position = targetTransform.position;
-        position.y = y;
-        targetTransform.position = position;
+        Vector3 position = target.transform.position;
+        position.y += 0.5f;
+        target.transform.position = position;
         target.transform.DetachChildren();
         Destroy(target);
     }
@@ -33,8 +31,7 @@ public class MineExplosion : MonoBehaviour
         var bossTank = counter.bossTank;
         counter.StartCoroutine(counter.CameraShake(0.6f));
 
-        for (int i = 0,
-            i_max = hit.Length; i < i_max; i++)
+        for (int i = 0; i < hit.Length; i++)
         {
             if (hit[i].rigidbody)
             {

@@ -46,13 +46,9 @@ public class Projectile : MonoBehaviour
             // sits just above the surface instead of clipping into it.
             if (Physics.Raycast(raystart, Vector3.down, out hit))
             {
-                var newY = hit.point.y + yOffset;
-                var newPoint = hit.point;
-                newPoint.y = newY;
-                hit.point = newPoint;
                 var decalPosition = hit.point;
-                Transform decalTransform = newDecal.transform;
-                decalTransform.position = decalPosition;
+                decalPosition.y += yOffset;
+                newDecal.transform.position = decalPosition;
             }
         }
 

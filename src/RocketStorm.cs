@@ -20,9 +20,8 @@ public class RocketStorm : UnityEngine.MonoBehaviour
       {
         if (fall)
           {
-            float newY = (transform.position.y - 0.3F);
             UnityEngine.Vector3 position = transform.position;
-            position.y = newY;
+            position.y -= 0.3F;
             transform.position = position;
           }
 

@@ -7,10 +7,8 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
     /// </summary>
     public void LateUpdate()
       {
-        UnityEngine.GameObject[] found;
-        found = UnityEngine.GameObject.FindGameObjectsWithTag("Parts");
+        UnityEngine.GameObject[] parts = UnityEngine.GameObject.FindGameObjectsWithTag("Parts");
         int partIndex = 0;
-        UnityEngine.GameObject[] parts = found;
         int partCount;
         // Objects without a collider are skipped, so IgnoreCollision never receives a null
         // collider.
@@ -23,9 +21,8 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
           }
 
         // The same pairing is applied to tanks, supply trucks and boss tanks in turn.
-        found = UnityEngine.GameObject.FindGameObjectsWithTag("Tank");
+        UnityEngine.GameObject[] tanks = UnityEngine.GameObject.FindGameObjectsWithTag("Tank");
         int tankIndex = 0;
-        UnityEngine.GameObject[] tanks = found;
         int tankCount;
         for (tankCount = tanks.Length; tankIndex < tankCount; tankIndex = checked(tankIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(tanks[tankIndex].collider))
@@ -35,9 +32,8 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
                     collider, typeof(UnityEngine.Collider)));
           }
 
-        found = UnityEngine.GameObject.FindGameObjectsWithTag("Supply Truck");
+        UnityEngine.GameObject[] trucks = UnityEngine.GameObject.FindGameObjectsWithTag("Supply Truck");
         int truckIndex = 0;
-        UnityEngine.GameObject[] trucks = found;
         int truckCount;
         for (truckCount = trucks.Length; truckIndex < truckCount; truckIndex = checked(truckIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(trucks[truckIndex].collider))
@@ -47,9 +43,8 @@ public class SphereIgnoreCollision : UnityEngine.MonoBehaviour
                     collider, typeof(UnityEngine.Collider)));
           }
 
-        found = UnityEngine.GameObject.FindGameObjectsWithTag("Boss Tank");
+        UnityEngine.GameObject[] bossTanks = UnityEngine.GameObject.FindGameObjectsWithTag("Boss Tank");
         int bossIndex = 0;
-        UnityEngine.GameObject[] bossTanks = found;
         for (int bossCount = bossTanks.Length; bossIndex < bossCount; bossIndex = checked(bossIndex + 1))
           if (Boo.Lang.Runtime.RuntimeServices.ToBool(bossTanks[bossIndex].collider))
           {

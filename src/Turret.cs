@@ -92,10 +92,9 @@ public class Turret : UnityEngine.MonoBehaviour
               int partIndex;
               UnityEngine.GameObject[] parts;
               int partCount;
-              UnityEngine.Transform turretTransform = transform;
               object rocketTransform = Boo.Lang.Runtime.RuntimeServices.GetProperty(rocket, "transform");
               // Parents the rocket to the turret, so it follows the turret's transform.
-              Boo.Lang.Runtime.RuntimeServices.SetProperty(rocketTransform, "parent", turretTransform);
+              Boo.Lang.Runtime.RuntimeServices.SetProperty(rocketTransform, "parent", transform);
               UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(
                 new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1] {
                   new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(rocket, "transform", rocketTransform)

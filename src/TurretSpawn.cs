@@ -29,9 +29,8 @@ public class TurretSpawn : UnityEngine.MonoBehaviour
                 spawnTries = 0;
               }
 
-            UnityEngine.Transform[] spots = children;
             // Picks a random spot; a spot may be picked again, so free spots can be missed.
-            UnityEngine.Transform spot = spots[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(spots, UnityEngine.Random.Range(0,
+            UnityEngine.Transform spot = children[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(children, UnityEngine.Random.Range(0,
                         UnityScript.Lang.Extensions.get_length(children)))];
             object occupied;
             occupied = UnityScript.Lang.UnityRuntimeServices.Invoke(spot.GetComponent(typeof(TurretPosChecker)),
@@ -44,9 +43,8 @@ public class TurretSpawn : UnityEngine.MonoBehaviour
               {
                 object turret;
                 turret = UnityEngine.Object.Instantiate(turretGameObject, spot.transform.position, spot.transform.rotation);
-                UnityEngine.Transform spawnTransform = transform;
                 object turretTransform = Boo.Lang.Runtime.RuntimeServices.GetProperty(turret, "transform");
-                Boo.Lang.Runtime.RuntimeServices.SetProperty(turretTransform, "parent", spawnTransform);
+                Boo.Lang.Runtime.RuntimeServices.SetProperty(turretTransform, "parent", transform);
                 UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(
                     new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1] { new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(turret, "transform", turretTransform) }
                );

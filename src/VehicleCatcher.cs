@@ -19,11 +19,9 @@ public class VehicleCatcher : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		bool isNotCharacter;
 		// Exact type test, so only a CharacterController is spared; every other collider's object
 		// is destroyed.
-		isNotCharacter = other.GetType() != typeof(CharacterController);
-		if (isNotCharacter)
+		if (other.GetType() != typeof(CharacterController))
 		{
 			Destroy(other.gameObject);
 		}
@@ -31,9 +29,7 @@ public class VehicleCatcher : MonoBehaviour
 		if (this.tag != "StaticStuff")
 		{
 			UnityRuntimeServices.Invoke(counter, "AddVehicleSlippedBy", new object[] { other.tag }, typeof(MonoBehaviour));
-			bool isBossTank;
-			isBossTank = other.gameObject.tag == "Boss Tank";
-			if (isBossTank)
+			if (other.gameObject.tag == "Boss Tank")
 			{
 				// Tells the Counter the boss tank has left the field.
 				UnityRuntimeServices.Invoke(counter, "DontSpawnBossTank", new object[0], typeof(MonoBehaviour));
@@ -43,9 +39,7 @@ public class VehicleCatcher : MonoBehaviour
 
 	public void Reset()
 	{
-		bool hasNoCollider;
-		hasNoCollider = this.collider == null;
-		if (hasNoCollider)
+		if (this.collider == null)
 		{
 			this.gameObject.AddComponent(typeof(BoxCollider));
 		}

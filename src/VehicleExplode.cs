@@ -11,8 +11,7 @@ public class VehicleExplode : MonoBehaviour
 	GameObject tagged = GameObject.FindWithTag("Projectile");
 	if (tagged != null)
 	{
-		bool hasCollider = (bool)this.collider;
-		if (hasCollider)
+		if (this.collider)
 		{
 			Physics.IgnoreCollision(tagged.collider, this.collider);
 		}
@@ -29,8 +28,7 @@ public class VehicleExplode : MonoBehaviour
 		GameObject[] taggedArray = GameObject.FindGameObjectsWithTag("Turret");
 		foreach (GameObject turret in taggedArray)
 		{
-			bool hasCollider = this.collider != null;
-			if (hasCollider)
+			if (this.collider != null)
 			{
 				Physics.IgnoreCollision(this.collider, turret.collider);
 			}
@@ -41,10 +39,8 @@ public class VehicleExplode : MonoBehaviour
 
 	public void FixedUpdate()
 	{
-	bool isLow;
 	// Parts at or below a height of 47 are treated as fallen off the field and removed.
-	isLow = !(this.transform.position.y > 47f);
-	if (isLow)
+	if (!(this.transform.position.y > 47f))
 	{
 		Destroy(this.gameObject);
 	}

@@ -36,9 +36,8 @@ public class VehicleHit : MonoBehaviour
 		this.BroadcastMessage("Explode", .5f);
 		// Lifts the root half a unit before detaching, so the freed parts start slightly above the
 		// ground.
-		float y = this.transform.position.y + 0.5f;
 		Vector3 position = this.transform.position;
-		position.y = y;
+		position.y += 0.5f;
 		this.transform.position = position;
 		this.transform.DetachChildren();
 		Destroy(this.gameObject); 
@@ -58,8 +57,7 @@ public class VehicleHit : MonoBehaviour
 		bool hitByProjectile = RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(RuntimeServices.GetProperty(RuntimeServices.GetProperty(hitMe, "other"), "gameObject"), "tag"), "Projectile");
 		if (hitByProjectile)
 		{
-			bool isBossTank = this.tag == "Boss Tank";
-			if (isBossTank)
+			if (this.tag == "Boss Tank")
 			{
 				UnityRuntimeServices.Invoke(this.killCounter, "AddBossHit", new object[0], typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(this.killCounter, "KeepExplosions", new object[0], typeof(MonoBehaviour));
@@ -84,8 +82,7 @@ public class VehicleHit : MonoBehaviour
 					}
 				}
 			}
-			bool isTank = this.tag == "Tank";
-			if (isTank)
+			if (this.tag == "Tank")
 			{
 				// Kills are added only if no boss tank was active when this vehicle started.
 				bool noBossTank = RuntimeServices.EqualityOperator(this.bossTank, false);
@@ -97,8 +94,7 @@ public class VehicleHit : MonoBehaviour
 				UnityRuntimeServices.Invoke(this.killCounter, "AddExplosion", new object[0], typeof(MonoBehaviour));
 				this.BlowUp();
 			}
-			bool isSupplyTruck = this.tag == "Supply Truck";
-			if (isSupplyTruck)
+			if (this.tag == "Supply Truck")
 			{
 				UnityRuntimeServices.Invoke(this.killCounter, "AddLargeVehicleScore", new object[0], typeof(MonoBehaviour));
 				UnityRuntimeServices.Invoke(this.killCounter, "AddExplosion", new object[0], typeof(MonoBehaviour));

@@ -29,23 +29,19 @@ public class VehicleMove : MonoBehaviour
 	public void Start()
 	{
 	this.counter = UnityEngine.Object.FindObjectOfType(typeof(Counter));
-	object wave = RuntimeServices.GetProperty(this.counter, "wave");
 	// The wave is sampled once, at spawn time.
-	this.currentWave = RuntimeServices.UnboxSingle(wave);
+	this.currentWave = RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(this.counter, "wave"));
 	}
 
 	public void FixedUpdate()
 	{
 		object vehicleSpeed = RuntimeServices.GetProperty(this.counter, "vehicleSpeed");
-		object bossTankActive = RuntimeServices.GetProperty(this.counter, "bossTank");
-		bool hasBossTank = RuntimeServices.ToBool(bossTankActive);
-		if (hasBossTank)
+		if (RuntimeServices.ToBool(RuntimeServices.GetProperty(this.counter, "bossTank")))
 		{
 			vehicleSpeed = RuntimeServices.InvokeBinaryOperator("op_Addition", vehicleSpeed, 0.4f);
 		}
 		Vector3 theSpeed;
-		bool isTank = this.tag == "Tank";
-		if (isTank)
+		if (this.tag == "Tank")
 		{
 			// Normal tanks run 0.8 faster than the shared vehicle speed. For example, a speed of 3
 			// gives 3.8 along local Z.
@@ -53,8 +49,7 @@ public class VehicleMove : MonoBehaviour
 		}
 		else
 		{
-			bool isBossTank = this.tag == "Boss Tank";
-			if (isBossTank)
+			if (this.tag == "Boss Tank")
 			{
 				this.bossTankSpeed = RuntimeServices.GetProperty(this.counter, "bossTankSpeed");
 				theSpeed = new Vector3(0f, 0f, RuntimeServices.UnboxSingle(RuntimeServices.GetProperty(this.counter, "bossTankSpeed")));
@@ -65,8 +60,7 @@ public class VehicleMove : MonoBehaviour
 			}
 		}
 		// MovePosition needs a rigidbody, and BlowUp destroys it.
-		bool canMove = !this.stopTanks && (bool)this.rigidbody;
-		if (canMove)
+		if (!this.stopTanks && this.rigidbody)
 		{
 			// The speed is turned into world space, so a vehicle drives along its own forward
 			// axis.

@@ -70,8 +70,7 @@ public class VehicleSpawn : MonoBehaviour
 		}
 		Vector3 randomPosition = this.transform.TransformPoint(new Vector3(number, 0f, UnityEngine.Random.Range(RuntimeServices.UnboxSingle(this.minZPos), RuntimeServices.UnboxSingle(this.maxZPos))));
 		GameObject enemyType;
-		bool pickTank = UnityEngine.Random.value > 0.5f;
-		if (pickTank)
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			enemyType = this.tank;
 		}
@@ -84,8 +83,7 @@ public class VehicleSpawn : MonoBehaviour
 		if (bossWave)
 		{
 			Vector3 bossTankPositionFarLeft;
-			bool shouldSpawnBoss = this.spawnBossTank;
-			if (shouldSpawnBoss)
+			if (this.spawnBossTank)
 			{
 				// Each boss spawn adds one second between spawns until a normal wave restores the
 				// rate.

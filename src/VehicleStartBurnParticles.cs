@@ -6,10 +6,8 @@ public class VehicleStartBurnParticles : MonoBehaviour
 {
 	public void Start()
 	{
-	bool hasEmitter;
 	// Keeps the fire emitter off until Burn is received.
-	hasEmitter = (bool)this.particleEmitter;
-	if (hasEmitter)
+	if (this.particleEmitter)
 	{
 		this.particleEmitter.emit = false;
 	}
@@ -17,9 +15,7 @@ public class VehicleStartBurnParticles : MonoBehaviour
 
 	public void Burn()
 	{
-	bool hasEmitter;
-	hasEmitter = (bool)this.particleEmitter;
-	if (hasEmitter)
+	if (this.particleEmitter)
 	{
 		this.particleEmitter.emit = true;
 	}

@@ -21,17 +21,14 @@ public class WeaponsUpgradesSpawn : UnityEngine.MonoBehaviour
             // Random.Range with ints excludes the upper bound, so any index from 0 to length minus
             // 1 can be picked.
             upgradeChoice = UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(upgrades));
-            UnityEngine.GameObject[] choices;
             object upgrade;
-            choices = upgrades;
-            upgrade = UnityEngine.Object.Instantiate(choices[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(choices,
+            upgrade = UnityEngine.Object.Instantiate(upgrades[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(upgrades,
                         Boo.Lang.Runtime.RuntimeServices.UnboxInt32(upgradeChoice))], transform.position, transform.rotation);
             // Broadcast before the new pickup is parented, so it reaches only older pickups and
             // the new one stays.
             BroadcastMessage("Destroy", UnityEngine.SendMessageOptions.DontRequireReceiver);
-            UnityEngine.Transform spawnTransform = transform;
             object upgradeTransform = Boo.Lang.Runtime.RuntimeServices.GetProperty(upgrade, "transform");
-            Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeTransform, "parent", spawnTransform);
+            Boo.Lang.Runtime.RuntimeServices.SetProperty(upgradeTransform, "parent", transform);
             UnityScript.Lang.UnityRuntimeServices.PropagateValueTypeChanges(
                 new UnityScript.Lang.UnityRuntimeServices.ValueTypeChange[1] {
                   new UnityScript.Lang.UnityRuntimeServices.MemberValueTypeChange(upgrade, "transform", upgradeTransform)
