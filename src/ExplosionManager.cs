@@ -64,7 +64,7 @@ public class ExplosionManager : MonoBehaviour
 		int i = 0;
 		while (i < turtleCount)
 		{
-			SpawnTurtle(transform.position, turtleDirection, tutleDirectionRndAngle, checked((int)(turtleCount * turtleCountMulti)), turtleForce, 1, turtleLife + Random.Range(turtleLifeRndPct * -1f, turtleLifeRndPct));
+			SpawnTurtle(transform.position, turtleDirection, tutleDirectionRndAngle, checked((int)(turtleCount * turtleCountMulti)), turtleForce, 1, turtleLife + Random.Range(-turtleLifeRndPct, turtleLifeRndPct));
 			i++;
 		}
 		StartCoroutine(CheckParticles());
@@ -79,7 +79,7 @@ public class ExplosionManager : MonoBehaviour
 		int i = 0;
 		while (i < _pCount)
 		{
-			Vector3 velocity = new Vector3(Random.Range(1f * -1f, 1f), Random.Range(1f * -1f, 1f), Random.Range(1f * -1f, 1f)).normalized * _lifeFactor * 0.2f;
+			Vector3 velocity = new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f)).normalized * _lifeFactor * 0.2f;
 			float size = Random.Range(pSizeMin, pSizeMax) * (_lifeFactor + 0.2f);
 			particleEmitter.Emit(_pos, velocity, size, pLife, Color.white);
 			i++;

@@ -20,7 +20,7 @@ public class RotateTurret : MonoBehaviour
 	public void FixedUpdate()
 	{
 		// PingPong runs from 0 to swingAngle, and minAngle is then added to it.
-		float val = Mathf.PingPong(Time.time * rate, swingAngle) - (-1 * minAngle);
+		float val = Mathf.PingPong(Time.time * rate, swingAngle) + minAngle;
 		Vector3 setVal = transform.localEulerAngles;
 		setVal.y = val;
 		transform.localEulerAngles = setVal;

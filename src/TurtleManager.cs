@@ -74,7 +74,7 @@ public class TurtleManager : MonoBehaviour
 		{
 			for (int i = 0; i < childCount; i++)
 			{
-				float childLife = (expMgr.turtleLife + Random.Range(expMgr.turtleLifeRndPct * -1f, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
+				float childLife = (expMgr.turtleLife + Random.Range(-expMgr.turtleLifeRndPct, expMgr.turtleLifeRndPct)) * expMgr.turtleLifeMulti;
 				expMgr.SpawnTurtle(transform.position, rigidbody.velocity.normalized, expMgr.turtleDirRndMulti * dirRnd, checked((int)(childCount * expMgr.turtleCountMulti)), rigidbody.velocity.magnitude * rigidbody.mass, checked(recursion + 1), childLife);
 			}
 		}
