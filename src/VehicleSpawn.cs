@@ -55,20 +55,20 @@ public class VehicleSpawn : MonoBehaviour
 	public void Respawn()
 	{
 		object bossTankActive = RuntimeServices.GetProperty(this.game, "bossTank");
-		float number;
+		float xPos;
 		// Retries until X differs from the last X by more than extraRangeAmt. The X range must be
 		// wider than twice extraRangeAmt, or this never ends.
 		for (;;)
 		{
-			number = UnityEngine.Random.Range(RuntimeServices.UnboxSingle(this.minXPos), RuntimeServices.UnboxSingle(this.maxXPos));
-			bool farFromLast = number > this.lastRange + this.extraRangeAmt || number < this.lastRange - this.extraRangeAmt;
+			xPos = UnityEngine.Random.Range(RuntimeServices.UnboxSingle(this.minXPos), RuntimeServices.UnboxSingle(this.maxXPos));
+			bool farFromLast = xPos > this.lastRange + this.extraRangeAmt || xPos < this.lastRange - this.extraRangeAmt;
 			if (farFromLast)
 			{
-				this.lastRange = number;
+				this.lastRange = xPos;
 				break;
 			}
 		}
-		Vector3 randomPosition = this.transform.TransformPoint(new Vector3(number, 0f, UnityEngine.Random.Range(RuntimeServices.UnboxSingle(this.minZPos), RuntimeServices.UnboxSingle(this.maxZPos))));
+		Vector3 randomPosition = this.transform.TransformPoint(new Vector3(xPos, 0f, UnityEngine.Random.Range(RuntimeServices.UnboxSingle(this.minZPos), RuntimeServices.UnboxSingle(this.maxZPos))));
 		GameObject enemyType;
 		if (UnityEngine.Random.value > 0.5f)
 		{
